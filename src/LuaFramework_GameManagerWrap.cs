@@ -4,7 +4,7 @@ public class LuaFramework_GameManagerWrap
 	{
 		// With Manager registered as the base, Lua looks up members not listed here on the base
 		// type.
-		L.BeginClass(typeof(LuaFramework.GameManager), typeof(Manager));
+		L.BeginClass(typeof(LuaFramework.GameManager), typeof(LuaFramework.Manager));
 		L.RegFunction("ExtractFile", (LuaInterface.LuaCSFunction)ExtractFile);
 		L.RegFunction("RequestStopServerState", (LuaInterface.LuaCSFunction)RequestStopServerState);
 		L.RegFunction("RequestUpdateUrl", (LuaInterface.LuaCSFunction)RequestUpdateUrl);

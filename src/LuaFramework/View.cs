@@ -1,0 +1,7 @@
+using UnityEngine;
+
+namespace LuaFramework {
+    // Base of the Lua-driven views; the code calls nothing on it.
+    public class View : MonoBehaviour {
+    }
+}

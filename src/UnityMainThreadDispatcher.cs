@@ -1,0 +1,5 @@
+using UnityEngine;
+
+// The component AppMain adds to its object; nothing in the code calls it.
+public class UnityMainThreadDispatcher : MonoBehaviour {
+}
