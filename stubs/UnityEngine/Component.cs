@@ -1,0 +1,57 @@
+// Stand-in for the Unity engine: Component, Behaviour and MonoBehaviour (coroutines).
+using System;
+using System.Collections;
+
+namespace UnityEngine
+{
+    public class Component : Object
+    {
+        internal GameObject m_GameObject;
+        internal bool awoken, isOn, started;   // lifecycle state kept by World
+
+        public GameObject gameObject { get { return m_GameObject; } internal set { m_GameObject = value; } }
+        public Transform transform { get { return m_GameObject.transform; } }
+        public override string name { get { return m_GameObject.name; } set { m_GameObject.name = value; } }
+        public string tag { get { return m_GameObject.tag; } set { m_GameObject.tag = value; } }
+        internal virtual bool isEnabled { get { return true; } }
+
+        public T GetComponent<T>() { return m_GameObject.GetComponent<T>(); }
+        public Component GetComponent(Type type) { return m_GameObject.GetComponent(type); }
+        public T[] GetComponents<T>() { return m_GameObject.GetComponents<T>(); }
+        public T GetComponentInChildren<T>() { return m_GameObject.GetComponentInChildren<T>(); }
+        public T GetComponentInChildren<T>(bool includeInactive) { return m_GameObject.GetComponentInChildren<T>(includeInactive); }
+        public T[] GetComponentsInChildren<T>() { return m_GameObject.GetComponentsInChildren<T>(); }
+        public T[] GetComponentsInChildren<T>(bool includeInactive) { return m_GameObject.GetComponentsInChildren<T>(includeInactive); }
+        public T GetComponentInParent<T>() { return m_GameObject.GetComponentInParent<T>(); }
+    }
+
+    public class Behaviour : Component
+    {
+        bool m_Enabled = true;
+        public bool enabled
+        {
+            get { return m_Enabled; }
+            set { if (m_Enabled == value) return; m_Enabled = value; World.UpdateState(this); }
+        }
+        internal override bool isEnabled { get { return m_Enabled; } }
+        public bool isActiveAndEnabled { get { return isOn; } }
+    }
+
+    public class MonoBehaviour : Behaviour
+    {
+        public Coroutine StartCoroutine(IEnumerator routine)
+        {
+            var co = new Coroutine { owner = this, root = routine };
+            co.stack.Push(routine);
+            World.coroutines.Add(co);
+            World.Step(co);
+            return co;
+        }
+        public void StopCoroutine(Coroutine routine) { if (routine != null && routine.owner == this) routine.done = true; }
+        public void StopCoroutine(IEnumerator routine)
+        {
+            foreach (var co in World.coroutines) if (co.owner == this && co.root == routine) co.done = true;
+        }
+        public void StopAllCoroutines() { foreach (var co in World.coroutines) if (co.owner == this) co.done = true; }
+    }
+}
