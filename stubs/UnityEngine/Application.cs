@@ -18,13 +18,12 @@ namespace UnityEngine
         public static event LogCallback logMessageReceived;
 
         // Host settings (settable here; the engine reads them from the device).
-        public static string streamingAssetsPath, persistentDataPath, dataPath, temporaryCachePath;
+        public static string streamingAssetsPath, persistentDataPath, dataPath;
         public static RuntimePlatform platform;
         public static NetworkReachability internetReachability;
-        public static string version, identifier;
+        public static string version;
         public static int targetFrameRate;
-        public static bool isPlaying = true, runInBackground;
-        /// Set by Quit(); the host stops its frame loop when it sees it.
+                /// Set by Quit(); the host stops its frame loop when it sees it.
         public static bool quitRequested;
         /// The last URL given to OpenURL.
         public static string lastOpenedURL;
@@ -35,11 +34,11 @@ namespace UnityEngine
             string tmp = Path.Combine(Path.GetTempPath(), "engine-standin");
             streamingAssetsPath = Path.Combine(tmp, "StreamingAssets");
             persistentDataPath = Path.Combine(tmp, "persistent");
-            dataPath = tmp; temporaryCachePath = Path.Combine(tmp, "cache");
+            dataPath = tmp;
             platform = RuntimePlatform.LinuxPlayer;
             internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
-            version = "1.0"; identifier = "com.example.game";
-            targetFrameRate = -1; runInBackground = false;
+            version = "1.0";
+            targetFrameRate = -1;
             quitRequested = false; lastOpenedURL = null;
             logMessageReceived = null;
             Screen.width = 1280; Screen.height = 720; Screen.sleepTimeout = SleepTimeout.SystemSetting;
@@ -93,7 +92,6 @@ namespace UnityEngine
         public static void LogError(object message) { Write(LogType.Error, message == null ? "Null" : message.ToString(), Stack()); }
         public static void LogError(object message, Object context) { LogError(message); }
         public static void LogFormat(string format, params object[] args) { Write(LogType.Log, string.Format(format, args), Stack()); }
-        public static void LogWarningFormat(string format, params object[] args) { Write(LogType.Warning, string.Format(format, args), Stack()); }
         public static void LogErrorFormat(string format, params object[] args) { Write(LogType.Error, string.Format(format, args), Stack()); }
         public static void LogException(Exception e) { Write(LogType.Exception, e.GetType().Name + ": " + e.Message, e.StackTrace ?? ""); }
     }
@@ -144,12 +142,8 @@ namespace UnityEngine
     }
 
     [AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }
-    [AttributeUsage(AttributeTargets.Field)] public sealed class HideInInspector : Attribute { }
     [AttributeUsage(AttributeTargets.Field)] public sealed class TooltipAttribute : Attribute { public TooltipAttribute(string tooltip) { } }
-    [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)] public sealed class HeaderAttribute : Attribute { public HeaderAttribute(string header) { } }
-    [AttributeUsage(AttributeTargets.Field)] public sealed class RangeAttribute : Attribute { public RangeAttribute(float min, float max) { } }
     [AttributeUsage(AttributeTargets.Class)] public sealed class DisallowMultipleComponent : Attribute { }
-    [AttributeUsage(AttributeTargets.Class)] public sealed class ExecuteInEditMode : Attribute { }
     [AttributeUsage(AttributeTargets.Class)] public sealed class AddComponentMenu : Attribute { public AddComponentMenu(string menuName) { } }
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
     public sealed class RequireComponent : Attribute

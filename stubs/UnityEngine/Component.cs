@@ -12,7 +12,6 @@ namespace UnityEngine
         public GameObject gameObject { get { return m_GameObject; } internal set { m_GameObject = value; } }
         public Transform transform { get { return m_GameObject.transform; } }
         public override string name { get { return m_GameObject.name; } set { m_GameObject.name = value; } }
-        public string tag { get { return m_GameObject.tag; } set { m_GameObject.tag = value; } }
         internal virtual bool isEnabled { get { return true; } }
 
         public T GetComponent<T>() { return m_GameObject.GetComponent<T>(); }
@@ -41,17 +40,13 @@ namespace UnityEngine
     {
         public Coroutine StartCoroutine(IEnumerator routine)
         {
-            var co = new Coroutine { owner = this, root = routine };
+            var co = new Coroutine { owner = this };
             co.stack.Push(routine);
             World.coroutines.Add(co);
             World.Step(co);
             return co;
         }
         public void StopCoroutine(Coroutine routine) { if (routine != null && routine.owner == this) routine.done = true; }
-        public void StopCoroutine(IEnumerator routine)
-        {
-            foreach (var co in World.coroutines) if (co.owner == this && co.root == routine) co.done = true;
-        }
         public void StopAllCoroutines() { foreach (var co in World.coroutines) if (co.owner == this) co.done = true; }
     }
 }

@@ -27,8 +27,6 @@ namespace UnityEngine
         public GameObject gameObject { get { return this; } }
         public bool activeSelf { get { return m_Active; } }
         public bool activeInHierarchy { get { return m_Active && !destroyed && !isAsset && (transform.m_Parent == null || transform.m_Parent.gameObject.activeInHierarchy); } }
-        public string tag { get; set; } = "Untagged";
-        public int layer { get; set; }
 
         public void SetActive(bool value)
         {

@@ -88,7 +88,7 @@ namespace UnityEngine
             object done;
             if (map.TryGetValue(v, out done)) return done;
             Type t = v.GetType();
-            if (v is Object || t.IsValueType || v is string || v is Delegate || v is Type || (t.Attributes & TypeAttributes.Serializable) == 0 && !t.IsArray) return v;
+            if (v is Object || t.IsValueType || v is string || v is Delegate || v is Type || !Attribute.IsDefined(t, typeof(SerializableAttribute), false) && !t.IsArray) return v;
             if (v is Array a)
             {
                 var na = (Array)a.Clone();

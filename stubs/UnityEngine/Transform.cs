@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: Transform and RectTransform (hierarchy, positions, rects; no rotation).
+// Stand-in for the Unity engine: Transform and RectTransform (hierarchy, positions and scale, rects; no rotation).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -11,11 +11,9 @@ namespace UnityEngine
         internal List<Transform> m_Children = new List<Transform>();
         internal Vector3 m_LocalPosition;
         Vector3 m_LocalScale = Vector3.one;
-        Quaternion m_LocalRotation = Quaternion.identity;
 
         public Transform parent { get { return m_Parent; } set { SetParent(value, true); } }
         public int childCount { get { return m_Children.Count; } }
-        public Transform root { get { return m_Parent == null ? this : m_Parent.root; } }
         public Transform GetChild(int index) { return m_Children[index]; }
         public IEnumerator GetEnumerator() { return m_Children.ToArray().GetEnumerator(); }
         public Transform Find(string n)
@@ -28,17 +26,6 @@ namespace UnityEngine
             }
             return t;
         }
-        public bool IsChildOf(Transform p) { for (var t = this; t != null; t = t.m_Parent) if (t == p) return true; return false; }
-        public int GetSiblingIndex() { return m_Parent == null ? 0 : m_Parent.m_Children.IndexOf(this); }
-        public void SetSiblingIndex(int i)
-        {
-            if (m_Parent == null) return;
-            var l = m_Parent.m_Children;
-            l.Remove(this);
-            l.Insert(Math.Max(0, Math.Min(i, l.Count)), this);
-        }
-        public void SetAsFirstSibling() { SetSiblingIndex(0); }
-        public void SetAsLastSibling() { SetSiblingIndex(int.MaxValue); }
 
         public void SetParent(Transform p) { SetParent(p, true); }
         public void SetParent(Transform p, bool worldPositionStays)
@@ -48,13 +35,12 @@ namespace UnityEngine
             m_Parent = p;
             if (p != null) p.m_Children.Add(this);
             if (worldPositionStays) position = wp;
+            World.Send(gameObject, "OnTransformParentChanged");
             World.Refresh(gameObject);
         }
 
         public virtual Vector3 localPosition { get { return m_LocalPosition; } set { m_LocalPosition = value; } }
         public Vector3 localScale { get { return m_LocalScale; } set { m_LocalScale = value; } }
-        public Quaternion localRotation { get { return m_LocalRotation; } set { m_LocalRotation = value; } }
-        public Quaternion rotation { get { return m_LocalRotation; } set { m_LocalRotation = value; } }
         public Vector3 lossyScale { get { return m_Parent == null ? m_LocalScale : Vector3.Scale(m_Parent.lossyScale, m_LocalScale); } }
         public Vector3 position
         {
@@ -77,7 +63,6 @@ namespace UnityEngine
             t.m_Children = m_Children;
             t.m_LocalPosition = m_LocalPosition;
             t.m_LocalScale = m_LocalScale;
-            t.m_LocalRotation = m_LocalRotation;
             if (m_Parent != null) m_Parent.m_Children[m_Parent.m_Children.IndexOf(this)] = t;
             foreach (var c in m_Children) c.m_Parent = t;
             go.components[0] = t;
@@ -100,11 +85,6 @@ namespace UnityEngine
         {
             get { return m_SizeDelta; }
             set { if (m_SizeDelta == value) return; m_SizeDelta = value; World.Send(gameObject, "OnRectTransformDimensionsChange"); }
-        }
-        public Vector3 anchoredPosition3D
-        {
-            get { return new Vector3(anchoredPosition.x, anchoredPosition.y, m_LocalPosition.z); }
-            set { anchoredPosition = value; m_LocalPosition.z = value.z; }
         }
         Vector2 ParentSize { get { return m_Parent is RectTransform p ? p.rect.size : Vector2.zero; } }
         /// The point in the parent's rect that anchoredPosition is measured from.
@@ -131,13 +111,6 @@ namespace UnityEngine
                 return new Rect(-pivot.x * s.x, -pivot.y * s.y, s.x, s.y);
             }
         }
-        public void SetSizeWithCurrentAnchors(RectTransform.Axis axis, float size)
-        {
-            Vector2 s = sizeDelta;
-            s[(int)axis] = size - ParentSize[(int)axis] * (anchorMax[(int)axis] - anchorMin[(int)axis]);
-            sizeDelta = s;
-        }
-        public enum Axis { Horizontal, Vertical }
         public void GetLocalCorners(Vector3[] c)
         {
             Rect r = rect;
