@@ -61,8 +61,8 @@ namespace UnityEngine
 
     public static class Screen
     {
-        public static int width, height, sleepTimeout;
-        public static bool autorotateToPortrait, autorotateToPortraitUpsideDown;
+        public static int width = 1280, height = 720, sleepTimeout = SleepTimeout.SystemSetting;
+        public static bool autorotateToPortrait = true, autorotateToPortraitUpsideDown = true;
     }
 
     public static class Input

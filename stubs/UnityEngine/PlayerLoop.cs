@@ -8,7 +8,7 @@ namespace UnityEngine
 {
     public static class Time
     {
-        public static float deltaTime, unscaledDeltaTime, time, unscaledTime, realtimeSinceStartup, timeScale = 1;
+        public static float deltaTime, unscaledDeltaTime, time, unscaledTime, realtimeSinceStartup;
         public static int frameCount;
     }
 
@@ -18,7 +18,6 @@ namespace UnityEngine
         internal float seconds;
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
-    public sealed class WaitForEndOfFrame : YieldInstruction { }
     public abstract class CustomYieldInstruction : IEnumerator
     {
         public abstract bool keepWaiting { get; }
@@ -77,7 +76,7 @@ namespace UnityEngine
             foreach (var go in World.objects) { go.destroyed = true; foreach (var c in go.components) c.destroyed = true; }
             World.objects.Clear(); World.coroutines.Clear(); World.pendingDestroy.Clear();
             Time.deltaTime = Time.unscaledDeltaTime = Time.time = Time.unscaledTime = Time.realtimeSinceStartup = 0;
-            Time.timeScale = 1; Time.frameCount = 0;
+            Time.frameCount = 0;
             Application.ResetSettings();
             PlayerPrefs.prefs = null;
         }
@@ -191,7 +190,7 @@ namespace UnityEngine
                     continue;
                 }
                 object y = top.Current;
-                if (y == null || y is WaitForEndOfFrame) return;
+                if (y == null) return;
                 if (y is IEnumerator e2) { co.stack.Push(e2); continue; }
                 if (y is WaitForSeconds w) co.resumeAt = Time.time + w.seconds;
                 co.wait = y;
