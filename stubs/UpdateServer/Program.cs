@@ -1,5 +1,6 @@
 // Stand-in for the game's update server: the console entry (--port, --publish DIR, --version V).
 using System;
+using System.Runtime.InteropServices;
 using System.Threading;
 
 namespace UpdateServer
@@ -18,6 +19,8 @@ namespace UpdateServer
             }
             if (publish == null) { Console.Error.WriteLine("usage: UpdateServer --port N --publish DIR [--version V]"); Environment.Exit(2); }
             var server = Server.Start(port, publish, version);
+            using var term = PosixSignalRegistration.Create(PosixSignal.SIGTERM, c => server.Stop());
+            using var intr = PosixSignalRegistration.Create(PosixSignal.SIGINT, c => server.Stop());
             Console.WriteLine("update server on " + server.Url + ", published at " + server.PublishUrl);
             Thread.Sleep(Timeout.Infinite);
         }
