@@ -48,5 +48,18 @@ namespace LuaFramework
         {
             return (bytes / 1024.0 / 1024.0).ToString("F2", CultureInfo.InvariantCulture);
         }
+
+        /// <summary>Records a tracking point (logged; the tracking service is not part of this repository).</summary>
+        public static void GameDot(int id)
+        {
+            Debug.Log("GameDot " + id);
+        }
+
+        public static void GameDotWithCB(int id, System.Action cb)
+        {
+            GameDot(id);
+            if (cb != null)
+                cb();
+        }
     }
 }

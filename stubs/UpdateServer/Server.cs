@@ -21,6 +21,10 @@ namespace UpdateServer
         HttpListener listener;
         string root, version;
 
+        /// The version answer's error_code and force_update (settable while running).
+        public int ErrorCode;
+        public string ForceUpdate = "1";
+
         public int Port { get; private set; }
         public string Url { get { return "http://127.0.0.1:" + Port; } }
         public string PublishUrl { get { return Url + PublishPath; } }
@@ -153,11 +157,11 @@ namespace UpdateServer
             v["clientIp"] = req.RemoteEndPoint.Address.ToString();
             v["down_type"] = "0";
             v["down_merge"] = "1";
-            v["force_update"] = "1";
+            v["force_update"] = ForceUpdate;
             v["size"] = new FileInfo(Path.Combine(root, ApkPath.Trim('/'))).Length.ToString();
             v["apkurl"] = DESEncrypt.encrypt(ApkUrl);
             var d = new JsonData();
-            d["error_code"] = 0;
+            d["error_code"] = ErrorCode;
             d["version"] = new JsonData();
             d["version"].Add(v);
             return d.ToJson();
