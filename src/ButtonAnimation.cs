@@ -1,0 +1,4 @@
+public class ButtonAnimation
+{
+	public delegate void DClick();
+}

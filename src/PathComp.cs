@@ -1,0 +1,4 @@
+public class PathComp
+{
+	public delegate void WayPointChangeDel(int index);
+}

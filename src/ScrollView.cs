@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class ScrollView
+{
+	public delegate void DSetElement(GameObject element, int index);
+}
