@@ -9,5 +9,11 @@ namespace LuaFramework
         {
             return resourceManager;
         }
+
+        // The Lua state that GameManager.OnInitialize started (null before).
+        public static LuaInterface.LuaState GetLuaState()
+        {
+            return GameManager.luaState;
+        }
     }
 }

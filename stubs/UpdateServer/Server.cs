@@ -24,6 +24,8 @@ namespace UpdateServer
         /// The version answer's error_code and force_update (settable while running).
         public int ErrorCode;
         public string ForceUpdate = "1";
+        /// The stop-state answer's message; null while the server runs.
+        public string StopMessage;
 
         public int Port { get; private set; }
         public string Url { get { return "http://127.0.0.1:" + Port; } }
@@ -137,7 +139,7 @@ namespace UpdateServer
                     return;
                 }
                 string path = req.Url.AbsolutePath;
-                if (path == StopStatePath) { Json(resp, "{\"error_code\":0}"); return; }
+                if (path == StopStatePath) { Json(resp, StopMessage == null ? "{\"error_code\":0}" : JsonMapper.ToJson(new Dictionary<string, object> { { "error_code", 1 }, { "msg", StopMessage } })); return; }
                 string file = Path.Combine(root, Uri.UnescapeDataString(path).TrimStart('/'));
                 if (!File.Exists(file)) { resp.StatusCode = 404; resp.Close(); return; }
                 SendFile(resp, file, req.Headers["Range"]);
