@@ -1,0 +1,231 @@
+using System;
+using System.Collections;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using LuaFramework;
+using LuaInterface;
+using UnityEngine;
+using UnityEngine.UI;
+using Version;
+using Xunit;
+
+public class HotUpdateTests : IDisposable
+{
+    readonly string dir = Path.Combine(Path.GetTempPath(), "hotupdate-" + Guid.NewGuid().ToString("N"));
+    UpdateServer.Server server;
+    (bool, bool)? done;
+
+    public HotUpdateTests()
+    {
+        PlayerLoop.Reset();
+        Application.persistentDataPath = dir;
+        UpdateManager._instance = null;
+        AppConst.Version = "1.0.0";
+        AppConst.EnableInstallApk = true;
+        Directory.CreateDirectory(Util.DataPath);
+        string d = AppContext.BaseDirectory;
+        while (!Directory.Exists(Path.Combine(d, "src/StreamingAssets"))) d = Path.GetDirectoryName(d);
+        foreach (string f in Directory.GetFiles(Path.Combine(d, "src/StreamingAssets")))
+            File.Copy(f, Util.DataPath + Path.GetFileName(f));
+        new GameObject("AppMain").AddComponent<AppMain>().StopAllCoroutines();
+    }
+
+    public void Dispose()
+    {
+        if (server != null) server.Stop();
+        Directory.Delete(dir, true);
+    }
+
+    // Publishes name/content pairs and points UpdateUrl at the server.
+    void Serve(string version, params string[] files)
+    {
+        string pub = Path.Combine(dir, "pub");
+        Directory.CreateDirectory(pub);
+        for (int i = 0; i < files.Length; i += 2)
+        {
+            string p = Path.Combine(pub, files[i]);
+            Directory.CreateDirectory(Path.GetDirectoryName(p));
+            File.WriteAllText(p, files[i + 1]);
+        }
+        server = UpdateServer.Server.Start(0, pub, version);
+        AppConst.UpdateUrl = server.Url + "/update";
+    }
+
+    void Check(LuaFunction onStart = null)
+    {
+        done = null;
+        new CheckGameVersion { OnComplete = (h, s) => done = (h, s), OnStartHotres = onStart }.Start();
+    }
+
+    static void Frames(Func<bool> until)
+    {
+        var sw = Stopwatch.StartNew();
+        while (!until() && sw.ElapsedMilliseconds < 20000) { PlayerLoop.Run(0.02f); Thread.Sleep(2); }
+    }
+
+    static GameObject Dialog { get { return GameObject.Find("Abonormal"); } }
+    static string Message { get { return Dialog.transform.Find("Message").GetComponent<Text>().text; } }
+    static void Press(string button) { Dialog.transform.Find(button).GetComponent<Button>().onClick.Invoke(); }
+    static string Label(string button) { return Dialog.transform.Find(button).Find("Text").GetComponent<Text>().text; }
+    static byte[] Version() { return File.ReadAllBytes(Util.DataPath + "version.txt"); }
+
+    [Fact]
+    public void Start_FetchesAndUnzipsTheFiles_ThenFindsNothingNew()
+    {
+        Serve("1.0.0", "a.txt", "A", "lua/b.lua", "B");
+        var lua = new LuaState();
+        lua.Start();
+        lua.DoString("n = 0 function OnStart() n = n + 1 end function Count() return n end");
+        var bundle = new AssetBundle();
+        LuaHelper.GetResourceManager().AddBundle("a.txt", bundle);
+        Check(lua.GetFunction("OnStart"));
+        Frames(() => done != null);
+        Assert.Equal((true, true), done);
+        Assert.Equal("A", File.ReadAllText(Util.DataPath + "a.txt"));
+        Assert.Equal("B", File.ReadAllText(Util.DataPath + "lua/b.lua"));
+        Assert.Equal(new[] { "a.txt.zip", "lua/b.lua.zip" }, UpdateManager.ParseVersion(Version(), "").Keys.OrderBy(k => k));
+        Assert.Equal(1.0, lua.GetFunction("Count").Invoke<double>());
+        Assert.True(bundle == null);
+        Assert.Null(GameObject.Find("LoadingStage"));
+
+        Check(lua.GetFunction("OnStart"));
+        Frames(() => done != null);
+        Assert.Equal((false, true), done);
+        Assert.Equal(1.0, lua.GetFunction("Count").Invoke<double>());
+        lua.Dispose();
+    }
+
+    [Fact]
+    public void NewVersion_UpdateInstallsOrOpensTheApk_CancelQuitsOrSkips()
+    {
+        Serve("2.0.0");
+        Application.platform = RuntimePlatform.Android;
+        NativeBridge.Instance.lastInstallPath = null;
+        Check();
+        Frames(() => Dialog != null);
+        Press("Ok");
+        Assert.Null(Dialog);
+        Frames(() => NativeBridge.Instance.lastInstallPath != null);
+        string apk = Application.persistentDataPath + AppConst.ApkName;
+        Assert.Equal(apk, NativeBridge.Instance.lastInstallPath);
+        Assert.Equal("APK 2.0.0", File.ReadAllText(apk));
+
+        Application.platform = RuntimePlatform.LinuxPlayer;
+        Check();
+        Frames(() => Dialog != null);
+        Press("Ok");
+        Assert.Equal(server.ApkUrl, Application.lastOpenedURL);
+        Press("Cancel");
+        Assert.True(Application.quitRequested);
+
+        server.ForceUpdate = "0";
+        Check();
+        Frames(() => Label("Cancel") == "跳过");
+        Press("Cancel");
+        Assert.Equal((false, false), done);
+    }
+
+    [Fact]
+    public void BadZipMd5_ShowsRetry_AndWritesNoVersion()
+    {
+        Serve("1.0.0", "a.txt", "A");
+        string joined = Path.Combine(server.Root, "hotres", Download.HotResDownloader.IntegrationFileName);
+        byte[] b = File.ReadAllBytes(joined);
+        b[b.Length - 1] ^= 0xFF;
+        File.WriteAllBytes(joined, b);
+        byte[] before = Version();
+        Check();
+        Frames(() => Dialog != null);
+        Assert.NotNull(Dialog);
+        Assert.Null(done);
+        Assert.Equal(before, Version());
+        Assert.False(File.Exists(Util.DataPath + "a.txt"));
+    }
+
+    [Fact]
+    public void FailedVersionRequest_CompletesUnsuccessful_ErrorCodeAsksAgain()
+    {
+        AppConst.UpdateUrl = "http://127.0.0.1:1/update";
+        Check();
+        Frames(() => done != null);
+        Assert.Equal((false, false), done);
+
+        Serve("1.0.0");
+        server.ErrorCode = 3;
+        Check();
+        Frames(() => Dialog != null);
+        Assert.Equal("检查更新失败，请重试", Message);
+        server.ErrorCode = 0;
+        Press("Ok");
+        Frames(() => done != null);
+        Assert.Equal((false, true), done);
+    }
+
+    static byte[] List(params (string name, int module, string check, string md5)[] files)
+    {
+        var ms = new MemoryStream();
+        var w = new BinaryWriter(ms);
+        w.Write(files.Length);
+        foreach (var f in files)
+        {
+            w.Write(f.name); w.Write(f.md5); w.Write(10L); w.Write(f.check); w.Write(f.module); w.Write(0u); w.Write(9u);
+        }
+        return ms.ToArray();
+    }
+
+    [Fact]
+    public void GetUpdateFilesTask_SortsFilesByStateAndModule()
+    {
+        Directory.CreateDirectory(Util.DataZipPath);
+        File.WriteAllText(Util.DataZipPath + "kept.zip", "k");
+        string md5 = Util.md5file(Util.DataZipPath + "kept.zip");
+        File.WriteAllText(Util.DataPath + "same", "s");
+        File.WriteAllText(Util.DataPath + "version_num.txt", "7");
+        File.WriteAllBytes(Util.DataPath + "version_remote.txt", List(("../zip/out.zip", 0, "c", ""), ("same.zip", 0, "c", ""),
+            ("kept.zip", 0, "c", md5), ("changed.zip", 0, "new", ""), ("mod.zip", 4, "new", ""), ("added.zip", 0, "c", "")));
+        File.WriteAllBytes(Util.DataPath + "version.txt", List(("same.zip", 0, "c", ""), ("kept.zip", 0, "c", md5),
+            ("changed.zip", 0, "old", ""), ("mod.zip", 4, "old", "")));
+        var task = new GetUpdateFilesTask("http://127.0.0.1:1", Util.DataZipPath, "7");
+        string error = "none";
+        task.OnCompelete = e => error = e;
+        while (task.MoveNext()) { }
+        Assert.Null(error);
+        Assert.Equal(new[] { "changed.zip", "added.zip" }, task.updateFiles.Select(f => f.fileName));
+        Assert.Equal(new[] { "kept.zip", "changed.zip", "added.zip" }, task.needUncompressFiles.Select(f => f.fileName));
+        Assert.Equal(20, task.totalSize);
+        Assert.True(UpdateManager.Instance.NeedUpdate(4));
+    }
+
+    static IEnumerator Then(IEnumerator task, Action next) { yield return task; next(); }
+
+    static string Extract(string from, string to)
+    {
+        var task = new FirstStartupLoadTask(from, to);
+        bool end = false;
+        AppMain.Instance.StartCoroutine(Then(task, () => end = true));
+        Frames(() => end);
+        return task.error;
+    }
+
+    [Fact]
+    public void FirstStartupLoadTask_CopiesTheTreeOnlyInUpdateMode()
+    {
+        string from = dir + "/from", to = dir + "/to";
+        Directory.CreateDirectory(from + "/lua");
+        File.WriteAllText(from + "/lua/m.lua", "m");
+        Directory.CreateDirectory(to);
+        File.WriteAllText(to + "/old", "o");
+        AppConst.UpdateMode = false;
+        Assert.Null(Extract(from, to));
+        Assert.True(File.Exists(to + "/old"));
+        Assert.False(Directory.Exists(to + "/lua"));
+
+        AppConst.UpdateMode = true;
+        Assert.Null(Extract(from, to));
+        Assert.False(File.Exists(to + "/old"));
+        Assert.Equal("m", File.ReadAllText(to + "/lua/m.lua"));
+        Assert.Equal("复制更新包失败，请退出重试", Extract(dir + "/missing", to));
+    }
+}
