@@ -135,6 +135,7 @@ public class DownloadTask
     {
         this.url = url;
         this.path = path;
+        abort = false;
         request = new HTTPRequest(new Uri(url), (req, resp) =>
         {
             if (req.State == HTTPRequestStates.Processing || req.State == HTTPRequestStates.Finished)
@@ -337,6 +338,7 @@ public class DownloadTask
         subTaskFinish = false;
         isStartSubTask = false;
         finish = false;
+        error = null;
         current = 0;
     }
 
