@@ -133,6 +133,6 @@ namespace BestHTTP
             cts.Cancel();
         }
 
-        public void Dispose() { if (done) cts.Dispose(); }
+        public void Dispose() { if (done && State >= HTTPRequestStates.Finished) response = null; }
     }
 }

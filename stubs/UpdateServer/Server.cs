@@ -56,7 +56,7 @@ namespace UpdateServer
         }
 
         /// Each file X becomes X.zip holding the entry X; the zips are joined into one file; version.txt lists them.
-        public static void Publish(string dir, string outDir)
+        static void Publish(string dir, string outDir)
         {
             Directory.CreateDirectory(outDir);
             var files = new List<string>(Directory.GetFiles(dir, "*", SearchOption.AllDirectories));
