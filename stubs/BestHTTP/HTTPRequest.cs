@@ -16,6 +16,8 @@ namespace BestHTTP
     public class HTTPRequest : IDisposable
     {
         static readonly HttpClient client = new HttpClient();
+        readonly Uri uri;
+        readonly HTTPMethods method;
         readonly OnRequestFinishedDelegate callback;
         readonly CancellationTokenSource cts = new CancellationTokenSource();
         List<KeyValuePair<string, string>> fields;
@@ -29,14 +31,12 @@ namespace BestHTTP
         public HTTPRequest(Uri uri, OnRequestFinishedDelegate callback) : this(uri, HTTPMethods.Get, callback) { }
         public HTTPRequest(Uri uri, HTTPMethods methodType, OnRequestFinishedDelegate callback)
         {
-            Uri = uri;
-            MethodType = methodType;
+            this.uri = uri;
+            method = methodType;
             this.callback = callback;
             StreamFragmentSize = 4096;
         }
 
-        public Uri Uri { get; private set; }
-        public HTTPMethods MethodType { get; set; }
         public bool DisableCache { get; set; }   // the stand-in keeps no cache
         public bool UseStreaming { get; set; }
         public int StreamFragmentSize { get; set; }
@@ -66,7 +66,7 @@ namespace BestHTTP
         {
             try
             {
-                var msg = new HttpRequestMessage(fields != null || MethodType == HTTPMethods.Post ? HttpMethod.Post : HttpMethod.Get, Uri);
+                var msg = new HttpRequestMessage(fields != null || method == HTTPMethods.Post ? HttpMethod.Post : HttpMethod.Get, uri);
                 if (fields != null) msg.Content = new FormUrlEncodedContent(fields);
                 if (range != null) msg.Headers.TryAddWithoutValidation("Range", range);
                 using (var resp = await client.SendAsync(msg, HttpCompletionOption.ResponseHeadersRead, cts.Token))

@@ -4,7 +4,7 @@ using UnityEngine;
 
 namespace BestHTTP
 {
-    public class HTTPUpdateDelegator : MonoBehaviour
+    internal sealed class HTTPUpdateDelegator : MonoBehaviour
     {
         static HTTPUpdateDelegator instance;
         static readonly List<HTTPRequest> requests = new List<HTTPRequest>();
