@@ -61,5 +61,24 @@ namespace LuaFramework
             if (cb != null)
                 cb();
         }
+
+        /// <summary>Calls module.func(args) in the running Lua state; null when none runs or the function is missing.</summary>
+        public static object[] CallMethod(string module, string func, params object[] args)
+        {
+            LuaInterface.LuaState lua = LuaHelper.GetLuaState();
+            if (lua == null)
+                return null;
+            LuaInterface.LuaFunction f = lua.GetFunction(module + "." + func);
+            if (f == null)
+                return null;
+            object[] r = f.Call(args);
+            f.Dispose();
+            return r;
+        }
+
+        public static object[] CallMethod<T>(string module, string func, T arg)
+        {
+            return CallMethod(module, func, new object[] { arg });
+        }
     }
 }
