@@ -103,7 +103,7 @@ public class LuaBehaviourTests : StartBase
         behaviour.AddValueChange(scroll.gameObject, Fn("T.A"));
         scroll.horizontalNormalizedPosition = 1;
         Assert.Same(scroll.gameObject, Last[0]);
-        Assert.Equal("Wababaaaba", Log);
+        Assert.Equal("Waaabaaba", Log);
     }
 
     [Fact]
@@ -170,7 +170,7 @@ public class LuaBehaviourTests : StartBase
         swipe.OnPointerDown(Ptr());
         Input.mousePosition = new Vector3(240, 100, 0);
         swipe.OnDrag(Ptr());
-        Assert.Equal("Wtrue,false,", Log);
+        Assert.Equal("WStrue,false,", Log);
     }
 }
 

@@ -60,6 +60,19 @@ public abstract class StartBase : IDisposable
         return gm;
     }
 
+    protected void Config(string extra, string update = "\"UpdateCheck\":\"false\",\"UpdateUrl\":\"http://127.0.0.1:1/u\"")
+    {
+        Write(Application.streamingAssetsPath + "/config.txt", "{\"Channel\":\"ch1\",\"ChannelCode\":\"LOCA0001\",\"LuaBundleMode\":\"false\",\"UpdateMode\":\"true\"," + update + ",\"CheckStopServerUrl\":\"http://127.0.0.1:1/s\",\"GM\":\"false\",\"Visitor\":\"true\",\"Environment\":\"DEV\",\"VersionFlag\":\"vf\",\"ExcuteEnvironment\":\"ee\",\"isReleaseEnvironment\":\"false\",\"GamePort\":\"11\",\"WebIp\":\"127.0.0.1\",\"WebPort\":\"12\"" + extra + "}");
+        Write(Application.streamingAssetsPath + "/lua/Main.lua", AppProbe);
+    }
+
+    protected static AppMain NewAppMain()
+    {
+        return new GameObject("AppMain").AddComponent<AppMain>();
+    }
+
+    protected const string AppProbe = "G = {} function G.Get(k) return G[k] end function Main() G.ran = true end";
+
     protected static object Get(string module, string key)
     {
         object[] r = Util.CallMethod(module, "Get", key);
@@ -74,19 +87,6 @@ public abstract class StartBase : IDisposable
 
 public class AppMainTests : StartBase
 {
-    const string Probe = "G = {} function G.Get(k) return G[k] end function Main() G.ran = true end";
-
-    void Config(string extra)
-    {
-        Write(Application.streamingAssetsPath + "/config.txt", "{\"Channel\":\"ch1\",\"ChannelCode\":\"LOCA0001\",\"LuaBundleMode\":\"false\",\"UpdateMode\":\"true\",\"UpdateCheck\":\"false\",\"UpdateUrl\":\"http://127.0.0.1:1/u\",\"CheckStopServerUrl\":\"http://127.0.0.1:1/s\",\"GM\":\"false\",\"Visitor\":\"true\",\"Environment\":\"DEV\",\"VersionFlag\":\"vf\",\"ExcuteEnvironment\":\"ee\",\"isReleaseEnvironment\":\"false\",\"GamePort\":\"11\",\"WebIp\":\"127.0.0.1\",\"WebPort\":\"12\"" + extra + "}");
-        Write(Application.streamingAssetsPath + "/lua/Main.lua", Probe);
-    }
-
-    static AppMain NewAppMain()
-    {
-        return new GameObject("AppMain").AddComponent<AppMain>();
-    }
-
     [Fact]
     public void ConfigAndStoredOverrideGiveAppConstAndTheManagersOnce()
     {
@@ -144,14 +144,14 @@ public class GameManagerTests : StartBase
         File.WriteAllBytes(sa + "/version.txt", new byte[4]);
         Write(sa + "/lua/Main.lua", Probe);
         GameManager gm = NewGameManager();
-        Until(() => Equals(Get("G", "ran"), 1L));
+        Until(() => Equals(Get("G", "ran"), 1.0));
         Assert.True(File.Exists(Util.DataPath + "version.txt"));
 
         UnityEngine.Object.DestroyImmediate(gm.gameObject);
         Assert.Null(LuaHelper.GetLuaState());
         Write(sa + "/extra.txt", "x");
         NewGameManager();
-        Until(() => Equals(Get("G", "ran"), 1L));
+        Until(() => Equals(Get("G", "ran"), 1.0));
         Assert.False(File.Exists(Util.DataPath + "extra.txt"));
     }
 
@@ -163,14 +163,12 @@ public class GameManagerTests : StartBase
         UpdateServer.Server server = UpdateServer.Server.Start(0, hot, AppConst.Version);
         try
         {
-            AppConst.UpdateCheck = true;
-            AppConst.ChannelCode = "LOCA0001";
-            AppConst.UpdateUrl = server.Url + "/update";
+            Config(",\"GameIp\":\"127.0.0.1\",\"isGameDotEnable\":\"false\"", "\"UpdateCheck\":\"true\",\"UpdateUrl\":\"" + server.Url + "/update\"");
+            File.Delete(Application.streamingAssetsPath + "/lua/Main.lua");
             File.WriteAllBytes(Application.streamingAssetsPath + "/version.txt", new byte[4]);
             Write(Application.streamingAssetsPath + "/version_num.txt", "0");
-            AppConst.UpdateMode = true;
-            NewGameManager();
-            Until(() => Equals(Get("G", "ran"), 1L), 30000);
+            NewAppMain();
+            Until(() => Equals(Get("G", "ran"), 1.0), 30000);
             Assert.True(File.Exists(Util.DataPath + "lua/Main.lua"));
         }
         finally { server.Stop(); }
@@ -204,7 +202,7 @@ public class GameManagerTests : StartBase
         string bundle = Path.Combine(dir, "b.unity3d");
         using (ZipArchive zip = ZipFile.Open(bundle, ZipArchiveMode.Create))
             using (StreamWriter w = new StreamWriter(zip.CreateEntry("a.txt").Open())) w.Write("A");
-        GameManager gm = StartLua(@"
+        GameManager gm = StartLua(@"G = {}
             function G.Wrap(gm, path)
                 local M = LuaFramework.GameManager
                 M.isUpdateModulChange = true
