@@ -14,6 +14,7 @@ namespace LuaFramework {
 
         void Awake() {
             DontDestroyOnLoad(gameObject);
+            Debug.Log("GameManager created");
         }
 
         void Start() {
@@ -43,6 +44,7 @@ namespace LuaFramework {
         public void RequestUpdateUrl() {
             global::Version.CheckGameVersion check = new global::Version.CheckGameVersion();
             check.OnComplete = (isHotres, isSuccess) => {
+                LOG.Log("update check done: hot update {0}, success {1}", isHotres, isSuccess);
                 if (isSuccess)
                     OnInitialize();
                 else
