@@ -1,0 +1,62 @@
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using Xunit;
+
+public class PageViewTests
+{
+    readonly PageView pv;
+    readonly ScrollRect sr;
+    readonly List<int> pages = new List<int>();
+
+    public PageViewTests()
+    {
+        PlayerLoop.Reset();
+        var go = new GameObject("pv", typeof(RectTransform));
+        ((RectTransform)go.transform).sizeDelta = new Vector2(720, 400);
+        var content = (RectTransform)new GameObject("content", typeof(RectTransform)).transform;
+        content.SetParent(go.transform);
+        content.sizeDelta = new Vector2(720 * 4, 400);
+        for (int i = 0; i < 4; i++) new GameObject("p" + i, typeof(RectTransform)).transform.SetParent(content);
+        sr = go.AddComponent<ScrollRect>();
+        sr.content = content;
+        sr.vertical = false;
+        sr.horizontalNormalizedPosition = 0;
+        pv = go.AddComponent<PageView>();
+        pv.content = content;
+        pv.OnPageChanged = pages.Add;
+        PlayerLoop.Run(0.02f);
+    }
+
+    void Drag(float dx)
+    {
+        var e = new PointerEventData(null);
+        sr.OnBeginDrag(e); pv.OnBeginDrag(e);
+        PlayerLoop.Run(0.1f);
+        e.delta = new Vector2(dx, 0);
+        sr.OnDrag(e);
+        PlayerLoop.Run(0.1f);
+        sr.OnEndDrag(e); pv.OnEndDrag(e);
+        PlayerLoop.Run(0.02f);
+    }
+
+    [Fact]
+    public void DragOverHalfTheRangeMovesOnePage()
+    {
+        Drag(-1200);
+        Assert.Equal(new[] { 1 }, pages);
+        Assert.Equal(1 / 3f, sr.horizontalNormalizedPosition, 4);
+        Drag(1200);
+        Assert.Equal(new[] { 1, 0 }, pages);
+        Assert.Equal(0f, sr.horizontalNormalizedPosition, 4);
+    }
+
+    [Fact]
+    public void ShorterDragSnapsBack()
+    {
+        Drag(-1000);
+        Assert.Empty(pages);
+        Assert.Equal(0f, sr.horizontalNormalizedPosition, 4);
+    }
+}
