@@ -119,7 +119,7 @@ public class ListViewTests
         float end = lv.scrollOffset;
         Frames(1);
         Assert.Equal(end, lv.scrollOffset);
-        Assert.InRange(end, -440f, -400f);
+        Assert.InRange(end, -435f, -420f);
     }
 
     [Fact]
