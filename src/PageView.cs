@@ -139,6 +139,8 @@ using UnityEngine.Events;
                     }
                 }
 
+                // The page is stepped once per release; later frames only glide to it.
+                startDragHorizontal = endDragHorizontal;
                 //设置目标位置
                 targethorizontal = posList[curIndex];
                 //处理滑动速度
@@ -150,9 +152,6 @@ using UnityEngine.Events;
                 {
                     stopMove = true;
                 }
-
-                //重置按压时间
-                startTime = 0;
             }
         }
 
@@ -167,6 +166,8 @@ using UnityEngine.Events;
                 IsOnDrag(true);
             }
             isDrag = true;
+            //重置按压时间
+            startTime = 0;
             // horizontalNormalizedPosition runs from 0 at the first page to 1 at the last.
             startDragHorizontal = rect.horizontalNormalizedPosition;
         }

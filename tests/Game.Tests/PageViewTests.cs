@@ -29,11 +29,11 @@ public class PageViewTests
         PlayerLoop.Run(0.02f);
     }
 
-    void Drag(float dx)
+    void Drag(float dx, float seconds = 0.1f)
     {
         var e = new PointerEventData(null);
         sr.OnBeginDrag(e); pv.OnBeginDrag(e);
-        PlayerLoop.Run(0.1f);
+        PlayerLoop.Run(seconds);
         e.delta = new Vector2(dx, 0);
         sr.OnDrag(e);
         PlayerLoop.Run(0.1f);
@@ -58,5 +58,14 @@ public class PageViewTests
         Drag(-1000);
         Assert.Empty(pages);
         Assert.Equal(0f, sr.horizontalNormalizedPosition, 4);
+    }
+
+    [Fact]
+    public void QuickFlickStepsOnePageAndGlidesToIt()
+    {
+        Drag(-1200, 0.01f);
+        for (int i = 0; i < 40; i++) PlayerLoop.Run(0.02f);
+        Assert.Equal(new[] { 1 }, pages);
+        Assert.Equal(1 / 3f, sr.horizontalNormalizedPosition, 4);
     }
 }
