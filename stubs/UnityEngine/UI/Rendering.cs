@@ -60,7 +60,7 @@ namespace UnityEngine
     {
         Material m_Material;
         /// This renderer's own material instance.
-        public Material material { get { return m_Material ?? (m_Material = new Material()); } set { m_Material = value; } }
+        public Material material { get { return m_Material ?? (m_Material = new Material()); } }
     }
 
     public sealed class ParticleSystemRenderer : Renderer { }

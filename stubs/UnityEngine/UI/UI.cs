@@ -38,15 +38,15 @@ namespace UnityEngine.UI
     }
 
     /// Content moves by the drag delta along the enabled axes; positions are normalized over the
-    /// part of the content that does not fit in the view (viewport, or this rect).
+    /// part of the content that does not fit in this rect (the view).
     public class ScrollRect : UIBehaviour, IBeginDragHandler, IDragHandler, IEndDragHandler
     {
-        public RectTransform content, viewport;
+        public RectTransform content;
         public bool horizontal = true, vertical = true;
         public UnityEvent<Vector2> onValueChanged = new UnityEvent<Vector2>();
 
-        RectTransform view { get { return viewport != null ? viewport : (RectTransform)transform; } }
-        public Vector2 normalizedPosition { get { return new Vector2(GetNormalized(0), GetNormalized(1)); } }
+        RectTransform view { get { return (RectTransform)transform; } }
+        Vector2 normalizedPosition { get { return new Vector2(GetNormalized(0), GetNormalized(1)); } }
         public float horizontalNormalizedPosition { get { return GetNormalized(0); } set { SetNormalized(0, value); } }
 
         float ContentMin(int axis) { return view.InverseTransformPoint(content.TransformPoint(content.rect.min))[axis]; }
@@ -81,7 +81,6 @@ namespace UnityEngine.UI
     public class Image : UIBehaviour
     {
         public Sprite sprite;
-        public Color color = Color.white;
     }
 
     public class Text : UIBehaviour
