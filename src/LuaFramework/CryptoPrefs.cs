@@ -21,7 +21,7 @@ namespace LuaFramework
             Set(key, value.ToString(CultureInfo.InvariantCulture));
         }
 
-        public static int GetInt(string key, int defaultValue)
+        public static int GetInt(string key, int defaultValue = 0)
         {
             string s = Get(key);
             return s == null ? defaultValue : int.Parse(s, CultureInfo.InvariantCulture);
@@ -32,7 +32,7 @@ namespace LuaFramework
             Set(key, value.ToString("R", CultureInfo.InvariantCulture));
         }
 
-        public static float GetFloat(string key, float defaultValue)
+        public static float GetFloat(string key, float defaultValue = 0f)
         {
             string s = Get(key);
             return s == null ? defaultValue : float.Parse(s, CultureInfo.InvariantCulture);
@@ -43,7 +43,7 @@ namespace LuaFramework
             Set(key, value);
         }
 
-        public static string GetString(string key, string defaultValue)
+        public static string GetString(string key, string defaultValue = "")
         {
             return Get(key) ?? defaultValue;
         }
