@@ -22,13 +22,12 @@ public class HotUpdateTests : IDisposable
         PlayerLoop.Reset();
         Application.persistentDataPath = dir;
         UpdateManager._instance = null;
-        AppConst.Version = "1.0.0";
-        AppConst.EnableInstallApk = true;
         Directory.CreateDirectory(Util.DataPath);
         string d = AppContext.BaseDirectory;
         while (!Directory.Exists(Path.Combine(d, "src/StreamingAssets"))) d = Path.GetDirectoryName(d);
         foreach (string f in Directory.GetFiles(Path.Combine(d, "src/StreamingAssets")))
             File.Copy(f, Util.DataPath + Path.GetFileName(f));
+        AppMain.InitConfig(File.ReadAllText(Util.DataPath + "config.txt"));
         new GameObject("AppMain").AddComponent<AppMain>().StopAllCoroutines();
     }
 
@@ -86,14 +85,14 @@ public class HotUpdateTests : IDisposable
         Assert.Equal("A", File.ReadAllText(Util.DataPath + "a.txt"));
         Assert.Equal("B", File.ReadAllText(Util.DataPath + "lua/b.lua"));
         Assert.Equal(new[] { "a.txt.zip", "lua/b.lua.zip" }, UpdateManager.ParseVersion(Version(), "").Keys.OrderBy(k => k));
-        Assert.Equal(1.0, lua.GetFunction("Count").Invoke<double>());
+        Assert.Equal(1.0, (double)lua.GetFunction("Count").Call()[0]);
         Assert.True(bundle == null);
         Assert.Null(GameObject.Find("LoadingStage"));
 
         Check(lua.GetFunction("OnStart"));
         Frames(() => done != null);
         Assert.Equal((false, true), done);
-        Assert.Equal(1.0, lua.GetFunction("Count").Invoke<double>());
+        Assert.Equal(1.0, (double)lua.GetFunction("Count").Call()[0]);
         lua.Dispose();
     }
 
