@@ -85,14 +85,14 @@ public class HotUpdateTests : IDisposable
         Assert.Equal("A", File.ReadAllText(Util.DataPath + "a.txt"));
         Assert.Equal("B", File.ReadAllText(Util.DataPath + "lua/b.lua"));
         Assert.Equal(new[] { "a.txt.zip", "lua/b.lua.zip" }, UpdateManager.ParseVersion(Version(), "").Keys.OrderBy(k => k));
-        Assert.Equal(1.0, (double)lua.GetFunction("Count").Call()[0]);
+        Assert.Equal(1, Convert.ToInt32(lua.GetFunction("Count").Call()[0]));
         Assert.True(bundle == null);
         Assert.Null(GameObject.Find("LoadingStage"));
 
         Check(lua.GetFunction("OnStart"));
         Frames(() => done != null);
         Assert.Equal((false, true), done);
-        Assert.Equal(1.0, (double)lua.GetFunction("Count").Call()[0]);
+        Assert.Equal(1, Convert.ToInt32(lua.GetFunction("Count").Call()[0]));
         lua.Dispose();
     }
 
