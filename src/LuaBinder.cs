@@ -11,6 +11,7 @@ public static class LuaBinder
         L.BeginModule("LuaFramework");
         LuaFramework_CryptoPrefsWrap.Register(L);
         LuaFramework_DESEncryptWrap.Register(L);
+        LuaFramework_GameManagerWrap.Register(L);
         L.EndModule();
         L.BeginModule("System");
         L.BeginModule("Collections");
