@@ -127,9 +127,10 @@ namespace LuaInterface
             return (Type)CheckObject(L, pos, typeof(Type));
         }
 
-        /// <summary>nil or a userdata holding a T (the delegate factory extends this to Lua functions).</summary>
+        /// <summary>nil, a Lua function (made a T by DelegateTraits) or a userdata holding a T.</summary>
         public static Delegate CheckDelegate<T>(IntPtr L, int pos)
         {
+            if (Type(L, pos) == LuaType.Function) return DelegateTraits<T>.Create((LuaFunction)ToVarObject(L, pos));
             return (Delegate)CheckObject(L, pos, typeof(T));
         }
 
@@ -208,10 +209,15 @@ namespace LuaInterface
 
     public static class TypeChecker
     {
-        /// <summary>Whether the value at pos can be read as a T.</summary>
+        /// <summary>Whether the value at pos can be read as a T (a delegate type: its registered check).</summary>
         public static bool CheckTypes<T>(IntPtr L, int pos)
         {
-            Type t = typeof(T);
+            return TypeTraits<T>.Check != null ? TypeTraits<T>.Check(L, pos) : CheckType(typeof(T), L, pos);
+        }
+
+        /// <summary>Whether the value at pos can be read as a t.</summary>
+        public static bool CheckType(Type t, IntPtr L, int pos)
+        {
             switch (LuaDLL.S(L).Type(pos))
             {
                 case LuaType.Nil: return !t.IsValueType;
