@@ -102,6 +102,7 @@ public class AppMainTests : StartBase
         Assert.True(AppConst.GM);
         Assert.Equal("99", AppConst.WebPort);
         Assert.NotNull(GameObject.Find("GameManager").GetComponent<GameManager>());
+        Assert.Single(logs, l => l == "GameManager created");
         Assert.NotNull(GameObject.Find("EventSystem").GetComponent<EventSystem>());
         Assert.NotNull(main.GetComponent<UnityMainThreadDispatcher>());
 
