@@ -176,6 +176,18 @@ public class GameManagerTests : StartBase
     }
 
     [Fact]
+    public void AFailedUpdateCheckShowsTheRetryDialogAndLuaWaits()
+    {
+        AppConst.UpdateCheck = true;
+        AppConst.UpdateUrl = "http://127.0.0.1:1/u";
+        AppConst.ChannelCode = "LOCA0001";
+        NewGameManager();
+        Until(() => GameObject.Find("Abonormal") != null);
+        Assert.Equal("检查更新失败，请重试", GameObject.Find("Abonormal").transform.Find("Message").GetComponent<Text>().text);
+        Assert.Null(LuaHelper.GetLuaState());
+    }
+
+    [Fact]
     public void AStoppedServerShowsItsNoticeWithRetryAndQuit()
     {
         UpdateServer.Server server = UpdateServer.Server.Start(0, Path.Combine(dir, "sa"), AppConst.Version);
