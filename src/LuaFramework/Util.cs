@@ -48,5 +48,37 @@ namespace LuaFramework
         {
             return (bytes / 1024.0 / 1024.0).ToString("F2", CultureInfo.InvariantCulture);
         }
+
+        /// <summary>Records a tracking point (logged; the tracking service is not part of this repository).</summary>
+        public static void GameDot(int id)
+        {
+            Debug.Log("GameDot " + id);
+        }
+
+        public static void GameDotWithCB(int id, System.Action cb)
+        {
+            GameDot(id);
+            if (cb != null)
+                cb();
+        }
+
+        /// <summary>Calls module.func(args) in the running Lua state; null when none runs or the function is missing.</summary>
+        public static object[] CallMethod(string module, string func, params object[] args)
+        {
+            LuaInterface.LuaState lua = LuaHelper.GetLuaState();
+            if (lua == null)
+                return null;
+            LuaInterface.LuaFunction f = lua.GetFunction(module + "." + func);
+            if (f == null)
+                return null;
+            object[] r = f.Call(args);
+            f.Dispose();
+            return r;
+        }
+
+        public static object[] CallMethod<T>(string module, string func, T arg)
+        {
+            return CallMethod(module, func, new object[] { arg });
+        }
     }
 }
