@@ -832,7 +832,7 @@ public class System_Collections_Generic_List_System_TypeWrap {
 				System.Collections.Generic.List<System.Type> obj = (System.Collections.Generic.List<System.Type>)LuaInterface.ToLua.CheckObject(L, 1, typeof(System.Collections.Generic.List<System.Type>));
 				// The Comparison must return a negative, zero or positive value and order elements
 				// consistently, or Sort may throw or give an unstable order.
-				System.Comparison<System.Type> arg0 = (System.Comparison<System.Type>)LuaInterface.ToLua.ToObject(L, 2);
+				System.Comparison<System.Type> arg0 = (System.Comparison<System.Type>)LuaInterface.ToLua.CheckDelegate<System.Comparison<System.Type>>(L, 2);
 				obj.Sort(arg0);
 				return 0;
 			}
