@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -137,7 +138,7 @@ public class HotUpdateTests : IDisposable
         byte[] before = Version();
         Check();
         Frames(() => Dialog != null);
-        Assert.NotNull(Dialog);
+        Assert.Equal("网络不稳定，下载数据包失败，请重试？", Message);
         Assert.Null(done);
         Assert.Equal(before, Version());
         Assert.False(File.Exists(Util.DataPath + "a.txt"));
@@ -195,6 +196,24 @@ public class HotUpdateTests : IDisposable
         Assert.Equal(new[] { "kept.zip", "changed.zip", "added.zip" }, task.needUncompressFiles.Select(f => f.fileName));
         Assert.Equal(20, task.totalSize);
         Assert.True(UpdateManager.Instance.NeedUpdate(4));
+    }
+
+    [Fact]
+    public void VerifyAndDecompress_RejectBadZips()
+    {
+        Directory.CreateDirectory(Util.DataZipPath);
+        File.WriteAllText(Util.DataZipPath + "x.zip", "not a zip");
+        var files = new List<FileEntity> { new FileEntity { fileName = "x.zip", md5 = Util.md5file(Util.DataZipPath + "x.zip") } };
+        var verify = new VerifyCompressFilesTask(files);
+        while (verify.MoveNext()) { }
+        Assert.True(verify.verify);
+        files[0].md5 = "0";
+        verify = new VerifyCompressFilesTask(files);
+        while (verify.MoveNext()) { }
+        Assert.False(verify.verify);
+        var unzip = new DecompressTask(files);
+        while (unzip.MoveNext()) { }
+        Assert.StartsWith("x.zip", unzip.error);
     }
 
     static IEnumerator Then(IEnumerator task, Action next) { yield return task; next(); }
