@@ -68,11 +68,7 @@ namespace LuaInterface
                 switch (Application.platform)
                 {
                     case RuntimePlatform.Android: return "Android";
-                    case RuntimePlatform.IPhonePlayer: return "iOS";
-                    case RuntimePlatform.WindowsPlayer:
-                    case RuntimePlatform.WindowsEditor: return "Windows";
-                    case RuntimePlatform.OSXPlayer:
-                    case RuntimePlatform.OSXEditor: return "OSX";
+                    case RuntimePlatform.WindowsPlayer: return "Windows";
                     default: return "Linux";
                 }
             }

@@ -5,9 +5,9 @@ using System.IO;
 
 namespace UnityEngine
 {
-    public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13, LinuxEditor = 16 }
-    public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
-    public enum LogType { Error, Assert, Warning, Log, Exception }
+    public enum RuntimePlatform { WindowsPlayer = 2, Android = 11, LinuxPlayer = 13 }
+    public enum NetworkReachability { ReachableViaCarrierDataNetwork = 1, ReachableViaLocalAreaNetwork = 2 }
+    public enum LogType { Error, Log, Exception }
 
     public static class Application
     {
@@ -18,7 +18,7 @@ namespace UnityEngine
         public static event LogCallback logMessageReceived;
 
         // Host settings (settable here; the engine reads them from the device).
-        public static string streamingAssetsPath, persistentDataPath, dataPath;
+        public static string streamingAssetsPath, persistentDataPath;
         public static RuntimePlatform platform;
         public static NetworkReachability internetReachability;
         public static string version;
@@ -34,7 +34,6 @@ namespace UnityEngine
             string tmp = Path.Combine(Path.GetTempPath(), "engine-standin");
             streamingAssetsPath = Path.Combine(tmp, "StreamingAssets");
             persistentDataPath = Path.Combine(tmp, "persistent");
-            dataPath = tmp;
             platform = RuntimePlatform.LinuxPlayer;
             internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
             version = "1.0";
@@ -70,7 +69,7 @@ namespace UnityEngine
         public static Vector3 mousePosition;
     }
 
-    public enum TextureFormat { RGBA32 = 4, ETC2_RGBA8 = 47, ASTC_RGBA_8x8 = 57 }
+    public enum TextureFormat { ASTC_RGBA_8x8 = 57 }
     public static class SystemInfo
     {
         /// Texture formats the host's GPU supports (none by default: there is no GPU here).
@@ -87,11 +86,7 @@ namespace UnityEngine
         }
         static string Stack() { return new System.Diagnostics.StackTrace(2, false).ToString(); }
         public static void Log(object message) { Write(LogType.Log, message == null ? "Null" : message.ToString(), Stack()); }
-        public static void Log(object message, Object context) { Log(message); }
-        public static void LogWarning(object message) { Write(LogType.Warning, message == null ? "Null" : message.ToString(), Stack()); }
         public static void LogError(object message) { Write(LogType.Error, message == null ? "Null" : message.ToString(), Stack()); }
-        public static void LogError(object message, Object context) { LogError(message); }
-        public static void LogFormat(string format, params object[] args) { Write(LogType.Log, string.Format(format, args), Stack()); }
         public static void LogErrorFormat(string format, params object[] args) { Write(LogType.Error, string.Format(format, args), Stack()); }
         public static void LogException(Exception e) { Write(LogType.Exception, e.GetType().Name + ": " + e.Message, e.StackTrace ?? ""); }
     }
@@ -99,43 +94,33 @@ namespace UnityEngine
     /// Stored settings: a dictionary kept in a file under persistentDataPath, read lazily, written on Save().
     public static class PlayerPrefs
     {
-        internal static Dictionary<string, object> prefs;
+        internal static Dictionary<string, string> prefs;
         static string FilePath { get { return Path.Combine(Application.persistentDataPath, "playerprefs.txt"); } }
-        static Dictionary<string, object> P
+        static Dictionary<string, string> P
         {
             get
             {
                 if (prefs != null) return prefs;
-                prefs = new Dictionary<string, object>();
+                prefs = new Dictionary<string, string>();
                 if (File.Exists(FilePath))
                     foreach (var line in File.ReadAllLines(FilePath))
                     {
                         var p = line.Split('\t');
                         if (p.Length != 3) continue;
-                        string k = Uri.UnescapeDataString(p[1]), v = Uri.UnescapeDataString(p[2]);
-                        prefs[k] = p[0] == "i" ? int.Parse(v) : p[0] == "f" ? float.Parse(v, System.Globalization.CultureInfo.InvariantCulture) : (object)v;
+                        prefs[Uri.UnescapeDataString(p[1])] = Uri.UnescapeDataString(p[2]);
                     }
                 return prefs;
             }
         }
-        public static void SetInt(string key, int value) { P[key] = value; }
-        public static void SetFloat(string key, float value) { P[key] = value; }
         public static void SetString(string key, string value) { P[key] = value; }
-        public static int GetInt(string key, int defaultValue = 0) { object v; return P.TryGetValue(key, out v) && v is int i ? i : defaultValue; }
-        public static float GetFloat(string key, float defaultValue = 0) { object v; return P.TryGetValue(key, out v) && v is float f ? f : defaultValue; }
-        public static string GetString(string key, string defaultValue = "") { object v; return P.TryGetValue(key, out v) && v is string s ? s : defaultValue; }
+        public static string GetString(string key, string defaultValue = "") { string v; return P.TryGetValue(key, out v) ? v : defaultValue; }
         public static bool HasKey(string key) { return P.ContainsKey(key); }
         public static void DeleteKey(string key) { P.Remove(key); }
         public static void DeleteAll() { P.Clear(); }
         public static void Save()
         {
             var lines = new List<string>();
-            foreach (var kv in P)
-            {
-                string t = kv.Value is int ? "i" : kv.Value is float ? "f" : "s";
-                string v = kv.Value is float f ? f.ToString("R", System.Globalization.CultureInfo.InvariantCulture) : kv.Value.ToString();
-                lines.Add(t + "\t" + Uri.EscapeDataString(kv.Key) + "\t" + Uri.EscapeDataString(v));
-            }
+            foreach (var kv in P) lines.Add("s\t" + Uri.EscapeDataString(kv.Key) + "\t" + Uri.EscapeDataString(kv.Value));
             Directory.CreateDirectory(Path.GetDirectoryName(FilePath));
             File.WriteAllLines(FilePath, lines);
         }
@@ -148,9 +133,7 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
     public sealed class RequireComponent : Attribute
     {
-        internal Type m_Type0, m_Type1, m_Type2;
+        internal Type m_Type0;
         public RequireComponent(Type t) { m_Type0 = t; }
-        public RequireComponent(Type t0, Type t1) { m_Type0 = t0; m_Type1 = t1; }
-        public RequireComponent(Type t0, Type t1, Type t2) { m_Type0 = t0; m_Type1 = t1; m_Type2 = t2; }
     }
 }

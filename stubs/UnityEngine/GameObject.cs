@@ -10,7 +10,6 @@ namespace UnityEngine
         internal bool m_Active = true;
         internal bool isAsset;   // a Resources template: inactive, not in the world
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name) : this(name, new Type[0]) { }
         public GameObject(string name, params Type[] components)
         {
@@ -44,8 +43,7 @@ namespace UnityEngine
                 return ((Transform)components[0]).ReplaceWith((Transform)Activator.CreateInstance(type, true));
             }
             foreach (RequireComponent r in type.GetCustomAttributes(typeof(RequireComponent), true))
-                foreach (var req in new[] { r.m_Type0, r.m_Type1, r.m_Type2 })
-                    if (req != null && GetComponent(req) == null) AddComponent(req);
+                if (GetComponent(r.m_Type0) == null) AddComponent(r.m_Type0);
             var c = (Component)Activator.CreateInstance(type, true);
             c.gameObject = this;
             components.Add(c);
@@ -55,35 +53,6 @@ namespace UnityEngine
 
         public T GetComponent<T>() { foreach (var c in components) if (c is T t) return t; return default(T); }
         public Component GetComponent(Type type) { foreach (var c in components) if (type.IsInstanceOfType(c)) return c; return null; }
-        public T[] GetComponents<T>() { var l = new List<T>(); foreach (var c in components) if (c is T t) l.Add(t); return l.ToArray(); }
-        public T GetComponentInChildren<T>() { return GetComponentInChildren<T>(false); }
-        public T GetComponentInChildren<T>(bool includeInactive)
-        {
-            var a = GetComponentsInChildren<T>(includeInactive);
-            return a.Length > 0 ? a[0] : default(T);
-        }
-        public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
-        public T[] GetComponentsInChildren<T>(bool includeInactive)
-        {
-            var l = new List<T>();
-            Gather(transform, includeInactive, l);
-            return l.ToArray();
-        }
-        static void Gather<T>(Transform t, bool all, List<T> l)
-        {
-            if (!all && !t.gameObject.activeInHierarchy) return;
-            foreach (var c in t.gameObject.components) if (c is T x) l.Add(x);
-            foreach (var ch in t.m_Children) Gather(ch, all, l);
-        }
-        public T GetComponentInParent<T>()
-        {
-            for (var t = transform; t != null; t = t.m_Parent)
-            {
-                var c = t.gameObject.GetComponent<T>();
-                if (c != null) return c;
-            }
-            return default(T);
-        }
 
         /// Finds an active object by name ("a/b" walks down from a root named a).
         public static GameObject Find(string name)

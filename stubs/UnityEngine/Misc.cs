@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine: KeyCode, AudioClip, scenes and video (delegate types only).
 namespace UnityEngine
 {
-    public enum KeyCode { None = 0, Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32 }
+    public enum KeyCode { None = 0 }
 
     public class AudioClip : Object
     {
@@ -12,11 +12,8 @@ namespace UnityEngine
 
 namespace UnityEngine.SceneManagement
 {
-    public enum LoadSceneMode { Single, Additive }
-    public struct Scene
-    {
-        public string name { get; set; }
-    }
+    public enum LoadSceneMode { Single }
+    public struct Scene { }
 }
 
 namespace UnityEngine.Video
