@@ -8,7 +8,7 @@ using System.Threading.Tasks;
 
 namespace BestHTTP
 {
-    public enum HTTPMethods { Get, Post }
+    public enum HTTPMethods { Get }
     public enum HTTPRequestStates { Initial, Queued, Processing, Finished, Error, Aborted, ConnectionTimedOut, TimedOut }
     public delegate void OnRequestFinishedDelegate(HTTPRequest originalRequest, HTTPResponse response);
     public delegate void OnDownloadProgressDelegate(HTTPRequest originalRequest, long downloaded, long downloadLength);
@@ -17,7 +17,6 @@ namespace BestHTTP
     {
         static readonly HttpClient client = new HttpClient();
         readonly Uri uri;
-        readonly HTTPMethods method;
         readonly OnRequestFinishedDelegate callback;
         readonly CancellationTokenSource cts = new CancellationTokenSource();
         List<KeyValuePair<string, string>> fields;
@@ -32,7 +31,6 @@ namespace BestHTTP
         public HTTPRequest(Uri uri, HTTPMethods methodType, OnRequestFinishedDelegate callback)
         {
             this.uri = uri;
-            method = methodType;
             this.callback = callback;
             StreamFragmentSize = 4096;
         }
@@ -66,7 +64,7 @@ namespace BestHTTP
         {
             try
             {
-                var msg = new HttpRequestMessage(fields != null || method == HTTPMethods.Post ? HttpMethod.Post : HttpMethod.Get, uri);
+                var msg = new HttpRequestMessage(fields != null ? HttpMethod.Post : HttpMethod.Get, uri);
                 if (fields != null) msg.Content = new FormUrlEncodedContent(fields);
                 if (range != null) msg.Headers.TryAddWithoutValidation("Range", range);
                 using (var resp = await client.SendAsync(msg, HttpCompletionOption.ResponseHeadersRead, cts.Token))

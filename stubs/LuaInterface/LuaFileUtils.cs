@@ -24,7 +24,6 @@ namespace LuaInterface
                 if (instance == null) instance = new LuaFileUtils();
                 return instance;
             }
-            protected set { instance = value; }
         }
 
         public void AddSearchPath(string path)

@@ -45,14 +45,12 @@ namespace UnityEngine
             }
             return null;
         }
-        public Object LoadAsset(string name) { return LoadAsset(name, typeof(TextAsset)); }
         public Object LoadAsset(string name, Type type)
         {
             var d = Find(name);
             return d != null && type.IsAssignableFrom(typeof(TextAsset)) ? new TextAsset(Path.GetFileNameWithoutExtension(name), d) : null;
         }
         public T LoadAsset<T>(string name) where T : Object { return LoadAsset(name, typeof(T)) as T; }
-        public string[] GetAllAssetNames() { return new List<string>(entries.Keys).ToArray(); }
         public void Unload(bool unloadAllLoadedObjects) { entries.Clear(); destroyed = true; }
     }
 
@@ -80,7 +78,5 @@ namespace UnityEngine
             }
             return null;
         }
-        public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
-        public static Object Load(string path) { return Load(path, typeof(Object)); }
     }
 }

@@ -1,5 +1,4 @@
 // Stand-in for the Unity engine: Component, Behaviour and MonoBehaviour (coroutines).
-using System;
 using System.Collections;
 
 namespace UnityEngine
@@ -15,7 +14,6 @@ namespace UnityEngine
         internal virtual bool isEnabled { get { return true; } }
 
         public T GetComponent<T>() { return m_GameObject.GetComponent<T>(); }
-        public Component GetComponent(Type type) { return m_GameObject.GetComponent(type); }
     }
 
     public class Behaviour : Component

@@ -23,7 +23,6 @@ namespace UnityEngine
         }
 
         public Transform transform { get { return (Transform)components[0]; } }
-        public GameObject gameObject { get { return this; } }
         public bool activeSelf { get { return m_Active; } }
         public bool activeInHierarchy { get { return m_Active && !destroyed && !isAsset && (transform.m_Parent == null || transform.m_Parent.gameObject.activeInHierarchy); } }
 

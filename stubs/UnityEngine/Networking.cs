@@ -14,7 +14,7 @@ namespace UnityEngine
     internal sealed class WebJob
     {
         static readonly HttpClient client = new HttpClient { Timeout = Timeout.InfiniteTimeSpan };
-        public long code, received, total = -1;
+        public long code, received;
         public byte[] data;
         public string error;
         public bool networkError, aborted;
@@ -23,7 +23,7 @@ namespace UnityEngine
 
         public void Abort() { aborted = true; cts.Cancel(); }
 
-        public WebJob(string url, string method, Dictionary<string, string> headers, int timeoutSeconds)
+        public WebJob(string url, Dictionary<string, string> headers, int timeoutSeconds)
         {
             if (timeoutSeconds > 0) cts.CancelAfter(TimeSpan.FromSeconds(timeoutSeconds));
             Task.Run(async () =>
@@ -31,7 +31,7 @@ namespace UnityEngine
                 try
                 {
                     if (url.StartsWith("http://", StringComparison.OrdinalIgnoreCase) || url.StartsWith("https://", StringComparison.OrdinalIgnoreCase))
-                        await Http(url, method, headers);
+                        await Http(url, headers);
                     else
                         ReadFile(url.StartsWith("file://", StringComparison.OrdinalIgnoreCase) ? new Uri(url).LocalPath : url, headers);
                 }
@@ -41,14 +41,13 @@ namespace UnityEngine
             });
         }
 
-        async Task Http(string url, string method, Dictionary<string, string> headers)
+        async Task Http(string url, Dictionary<string, string> headers)
         {
-            var req = new HttpRequestMessage(new HttpMethod(method ?? "GET"), url);
+            var req = new HttpRequestMessage(HttpMethod.Get, url);
             foreach (var h in headers) req.Headers.TryAddWithoutValidation(h.Key, h.Value);
             using (var resp = await client.SendAsync(req, HttpCompletionOption.ResponseHeadersRead, cts.Token))
             {
                 code = (long)resp.StatusCode;
-                total = resp.Content.Headers.ContentLength ?? -1;
                 var ms = new MemoryStream();
                 using (var s = await resp.Content.ReadAsStreamAsync(cts.Token))
                 {
@@ -76,79 +75,58 @@ namespace UnityEngine
                 all = part;
                 code = 206;
             }
-            total = received = all.Length;
+            received = all.Length;
             data = all;
         }
     }
 
     /// The old download class: starts at construction; yield it to wait for it.
-    public class WWW : CustomYieldInstruction, IDisposable
+    public class WWW : CustomYieldInstruction
     {
         readonly WebJob job;
-        public WWW(string url) { this.url = url; job = new WebJob(url, "GET", new Dictionary<string, string>(), 0); }
-        public string url { get; private set; }
-        public bool isDone { get { return job.done; } }
+        public WWW(string url) { job = new WebJob(url, new Dictionary<string, string>(), 0); }
         public override bool keepWaiting { get { return !job.done; } }
-        public float progress { get { return job.done ? 1 : job.total > 0 ? (float)job.received / job.total : 0; } }
-        public string error { get { return job.done ? job.error : null; } }
         public byte[] bytes { get { return job.done && job.data != null ? job.data : new byte[0]; } }
         public string text { get { return Encoding.UTF8.GetString(bytes); } }
-        public void Dispose() { if (!job.done) job.Abort(); }
     }
 
     public class TextAsset : Object
     {
         byte[] m_Bytes;
-        public TextAsset() : this("") { }
-        public TextAsset(string text) { m_Bytes = Encoding.UTF8.GetBytes(text); }
         internal TextAsset(string name, byte[] bytes) { this.name = name; m_Bytes = bytes; }
         public byte[] bytes { get { return m_Bytes; } }
-        public string text { get { return Encoding.UTF8.GetString(m_Bytes); } }
-        public override string ToString() { return text; }
     }
 }
 
 namespace UnityEngine.Networking
 {
-    public class DownloadHandler : IDisposable
+    public class DownloadHandler
     {
         internal byte[] m_Data;
         public byte[] data { get { return m_Data; } }
         public string text { get { return m_Data == null ? null : Encoding.UTF8.GetString(m_Data); } }
-        public void Dispose() { }
     }
     public sealed class DownloadHandlerBuffer : DownloadHandler { }
 
-    public class UnityWebRequestAsyncOperation : AsyncOperation
-    {
-        public UnityWebRequest webRequest { get; internal set; }
-        public override float progress { get { return webRequest.downloadProgress; } }
-    }
+    public class UnityWebRequestAsyncOperation : AsyncOperation { }
 
     public class UnityWebRequest : IDisposable
     {
-        public enum Result { InProgress, Success, ConnectionError, ProtocolError, DataProcessingError }
-        public const string kHttpVerbGET = "GET";
         readonly Dictionary<string, string> headers = new Dictionary<string, string>();
         WebJob job;
         UnityWebRequestAsyncOperation op;
 
-        public UnityWebRequest() { method = kHttpVerbGET; }
-        public UnityWebRequest(string url) : this() { this.url = url; }
-        public UnityWebRequest(string url, string method) { this.url = url; this.method = method; }
-        public static UnityWebRequest Get(string uri) { return new UnityWebRequest(uri) { downloadHandler = new DownloadHandlerBuffer() }; }
+        public static UnityWebRequest Get(string uri) { return new UnityWebRequest { url = uri, downloadHandler = new DownloadHandlerBuffer() }; }
 
         public string url { get; set; }
-        public string method { get; set; }
         public int timeout { get; set; }
         public DownloadHandler downloadHandler { get; set; }
         public void SetRequestHeader(string name, string value) { headers[name] = value; }
-        public string GetRequestHeader(string name) { string v; return headers.TryGetValue(name, out v) ? v : null; }
 
         public UnityWebRequestAsyncOperation SendWebRequest()
         {
-            op = new UnityWebRequestAsyncOperation { webRequest = this };
-            job = new WebJob(url, method, headers, timeout);
+            op = new UnityWebRequestAsyncOperation();
+            job = new WebJob(url, headers, timeout);
             var j = job;
             Task.Run(async () =>
             {
@@ -163,10 +141,7 @@ namespace UnityEngine.Networking
         public bool isNetworkError { get { return isDone && job.networkError; } }
         public bool isHttpError { get { return isDone && !job.networkError && job.code >= 400; } }
         public string error { get { return isDone ? job.error : null; } }
-        public long responseCode { get { return job == null ? -1 : job.code; } }
-        public Result result { get { return !isDone ? Result.InProgress : isNetworkError ? Result.ConnectionError : isHttpError ? Result.ProtocolError : Result.Success; } }
         public ulong downloadedBytes { get { return job == null ? 0 : (ulong)job.received; } }
-        public float downloadProgress { get { return job == null ? 0 : isDone ? 1 : job.total > 0 ? (float)job.received / job.total : 0; } }
         public void Abort() { if (job != null) job.Abort(); }
         public void Dispose() { if (job != null && !job.done) job.Abort(); }
     }

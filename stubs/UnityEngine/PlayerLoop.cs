@@ -29,7 +29,6 @@ namespace UnityEngine
     {
         internal volatile bool done;
         public bool isDone { get { return done; } }
-        public virtual float progress { get { return done ? 1 : 0; } }
     }
     public sealed class Coroutine : YieldInstruction
     {

@@ -1,18 +1,16 @@
 // Stand-in for the Unity engine: Transform and RectTransform (hierarchy, positions, rects; no rotation or scale).
-using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public class Transform : Component, IEnumerable
+    public class Transform : Component
     {
         internal Transform m_Parent;
         internal List<Transform> m_Children = new List<Transform>();
         internal Vector3 m_LocalPosition;
 
-        public Transform parent { get { return m_Parent; } set { SetParent(value, true); } }
+        public Transform parent { get { return m_Parent; } }
         public int childCount { get { return m_Children.Count; } }
-        public IEnumerator GetEnumerator() { return m_Children.ToArray().GetEnumerator(); }
         public Transform Find(string n)
         {
             Transform t = this;

@@ -28,7 +28,7 @@ namespace UnityEngine.EventSystems
 
     public class PointerEventData : BaseEventData
     {
-        public enum InputButton { Left = 0, Right = 1, Middle = 2 }
+        public enum InputButton { Left = 0 }
         public int pointerId = -1;   // the mouse
         public Vector2 position, delta;
         public InputButton button;
@@ -38,7 +38,6 @@ namespace UnityEngine.EventSystems
 
     public interface IPointerDownHandler { void OnPointerDown(PointerEventData eventData); }
     public interface IPointerUpHandler { void OnPointerUp(PointerEventData eventData); }
-    public interface IPointerClickHandler { void OnPointerClick(PointerEventData eventData); }
     public interface IPointerEnterHandler { void OnPointerEnter(PointerEventData eventData); }
     public interface IPointerExitHandler { void OnPointerExit(PointerEventData eventData); }
     public interface IInitializePotentialDragHandler { void OnInitializePotentialDrag(PointerEventData eventData); }
@@ -48,7 +47,7 @@ namespace UnityEngine.EventSystems
     public interface IDropHandler { void OnDrop(PointerEventData eventData); }
 
     /// Receives the pointer and selection events; subclasses override the ones they handle.
-    public class EventTrigger : MonoBehaviour, IPointerClickHandler, IPointerDownHandler, IPointerUpHandler, IPointerEnterHandler, IPointerExitHandler
+    public class EventTrigger : MonoBehaviour, IPointerDownHandler, IPointerUpHandler, IPointerEnterHandler, IPointerExitHandler
     {
         public virtual void OnPointerClick(PointerEventData eventData) { }
         public virtual void OnPointerDown(PointerEventData eventData) { }

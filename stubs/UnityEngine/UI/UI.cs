@@ -5,7 +5,7 @@ using UnityEngine.EventSystems;
 
 namespace UnityEngine.UI
 {
-    public class Button : UIBehaviour, IPointerClickHandler
+    public class Button : UIBehaviour
     {
         public UnityEvent onClick = new UnityEvent();
         public void OnPointerClick(PointerEventData eventData)
