@@ -24,7 +24,6 @@ namespace LuaInterface
                 if (instance == null) instance = new LuaFileUtils();
                 return instance;
             }
-            protected set { instance = value; }
         }
 
         public void AddSearchPath(string path)
@@ -68,11 +67,7 @@ namespace LuaInterface
                 switch (Application.platform)
                 {
                     case RuntimePlatform.Android: return "Android";
-                    case RuntimePlatform.IPhonePlayer: return "iOS";
-                    case RuntimePlatform.WindowsPlayer:
-                    case RuntimePlatform.WindowsEditor: return "Windows";
-                    case RuntimePlatform.OSXPlayer:
-                    case RuntimePlatform.OSXEditor: return "OSX";
+                    case RuntimePlatform.WindowsPlayer: return "Windows";
                     default: return "Linux";
                 }
             }
