@@ -177,16 +177,25 @@ public partial class DelegateFactory
 
 	// Builds a delegate of type t that calls func with its arguments (self first when flag) and
 	// converts the first result to t's return type.
+	// One compiled maker per delegate type: it closes the delegate over func, self and flag.
+	static Dictionary<Type, Func<LuaFunction, LuaTable, bool, Delegate>> makers = new Dictionary<Type, Func<LuaFunction, LuaTable, bool, Delegate>>();
+
 	static Delegate Create(Type t, LuaFunction func, LuaTable self, bool flag)
 	{
-		MethodInfo invoke = t.GetMethod("Invoke");
-		ParameterExpression[] ps = invoke.GetParameters().Select(p => Expression.Parameter(p.ParameterType, p.Name)).ToArray();
-		Expression body = Expression.Call(typeof(DelegateFactory).GetMethod("CallLua", BindingFlags.NonPublic | BindingFlags.Static),
-			Expression.Constant(func), Expression.Constant(self, typeof(LuaTable)), Expression.Constant(flag),
-			Expression.NewArrayInit(typeof(object), ps.Select(p => Expression.Convert(p, typeof(object)))));
-		if (invoke.ReturnType != typeof(void))
-			body = Expression.Convert(Expression.Call(typeof(DelegateFactory).GetMethod("ToType", BindingFlags.NonPublic | BindingFlags.Static), body, Expression.Constant(invoke.ReturnType)), invoke.ReturnType);
-		return Expression.Lambda(t, body, ps).Compile();
+		Func<LuaFunction, LuaTable, bool, Delegate> make;
+		if (!makers.TryGetValue(t, out make))
+		{
+			MethodInfo invoke = t.GetMethod("Invoke");
+			ParameterExpression f = Expression.Parameter(typeof(LuaFunction)), s = Expression.Parameter(typeof(LuaTable)), b = Expression.Parameter(typeof(bool));
+			ParameterExpression[] ps = invoke.GetParameters().Select(p => Expression.Parameter(p.ParameterType, p.Name)).ToArray();
+			Expression body = Expression.Call(typeof(DelegateFactory).GetMethod("CallLua", BindingFlags.NonPublic | BindingFlags.Static),
+				f, s, b, Expression.NewArrayInit(typeof(object), ps.Select(p => Expression.Convert(p, typeof(object)))));
+			if (invoke.ReturnType != typeof(void))
+				body = Expression.Convert(Expression.Call(typeof(DelegateFactory).GetMethod("ToType", BindingFlags.NonPublic | BindingFlags.Static), body, Expression.Constant(invoke.ReturnType)), invoke.ReturnType);
+			make = Expression.Lambda<Func<LuaFunction, LuaTable, bool, Delegate>>(Expression.Convert(Expression.Lambda(t, body, ps), typeof(Delegate)), f, s, b).Compile();
+			makers[t] = make;
+		}
+		return make(func, self, flag);
 	}
 
 	static object CallLua(LuaFunction func, LuaTable self, bool flag, object[] args)
