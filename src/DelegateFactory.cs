@@ -215,6 +215,14 @@ public partial class DelegateFactory
 	{
 		if (o == null) return t.IsValueType ? Activator.CreateInstance(t) : null;
 		if (t.IsInstanceOfType(o)) return o;
+		if (o is LuaTable && (t == typeof(Vector3) || t == typeof(Vector2)))
+		{
+			KeraLua.Lua lua = ((LuaTable)o).luaState.lua;
+			ToLua.Push(lua.Handle, o);
+			Vector3 v = ToLua.CheckVector3(lua.Handle, lua.GetTop());
+			lua.Pop(1);
+			return t == typeof(Vector2) ? (object)(Vector2)v : v;
+		}
 		return t == typeof(char) ? System.Convert.ToChar(System.Convert.ToInt32(o)) : System.Convert.ChangeType(o, t);
 	}
 

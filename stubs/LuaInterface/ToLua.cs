@@ -182,7 +182,7 @@ namespace LuaInterface
             return CheckArray(L, pos, i => typeof(T) == typeof(Vector3) ? (T)(object)CheckVector3(L, i) : (T)CheckObject(L, i, typeof(T)));
         }
 
-        static Vector3 CheckVector3(IntPtr L, int pos)
+        internal static Vector3 CheckVector3(IntPtr L, int pos)
         {
             Lua lua = LuaDLL.S(L);
             if (lua.Type(pos) != LuaType.Table) throw new LuaException(LuaDLL.ArgError(L, pos, "Vector3"));

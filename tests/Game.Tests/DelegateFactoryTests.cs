@@ -62,6 +62,17 @@ public class DelegateFactoryTests : IDisposable
 	}
 
 	[Fact]
+	public void FactoryDelegatesReadVectorResultsFromTables()
+	{
+		LuaTable self = (LuaTable)Run("return { k = 2 }")[0];
+		LuaFunction get = (LuaFunction)Run("return function(self) return { x = self.k, y = 3, z = 4 } end")[0];
+		Assert.Equal(new Vector3(2, 3, 4), ((DG.Tweening.Core.DOGetter<Vector3>)DelegateFactory.dict[typeof(DG.Tweening.Core.DOGetter<Vector3>)](get, self, true))());
+		LuaFunction size = (LuaFunction)Run("return function(self, data) return { x = self.k * 5, y = data and 1 or 0 } end")[0];
+		UnityEngine.UI.ListViewBase.OnGetSizeDelegate d = (UnityEngine.UI.ListViewBase.OnGetSizeDelegate)DelegateFactory.dict[typeof(UnityEngine.UI.ListViewBase.OnGetSizeDelegate)](size, self, true);
+		Assert.Equal(new Vector2(10, 1), d(new UnityEngine.UI.ListViewItemData()));
+	}
+
+	[Fact]
 	public void CheckAcceptsFunctionsAndRejectsNumbers()
 	{
 		bool[] seen = null;
