@@ -43,8 +43,8 @@ public class Gradient : BaseMeshEffect
     {
         if (isVerticaly)  
         {
-            float bottomY = 0;  
-            float topY = 0;  
+            float bottomY = end > 0 ? vertexList[0].position.y : 0;  
+            float topY = bottomY;  
             for (int i = 0; i < end; i++)  
             {  
                 UIVertex uiVertex = vertexList[i];
@@ -64,8 +64,8 @@ public class Gradient : BaseMeshEffect
         }
         else  
         {  
-            float leftX = 0;  
-            float rightX = 0;  
+            float leftX = end > 0 ? vertexList[0].position.x : 0;  
+            float rightX = leftX;  
             for (int i = 0; i < end; i++)
 			{  
                 UIVertex uiVertex = vertexList[i];

@@ -19,12 +19,12 @@ public class GradientTests
 
     void Set(string field, object v) { typeof(Gradient).GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(g, v); }
 
-    // One triangle: bottom-left, top-middle, bottom-right; returns "red/blue" of each corner.
-    string[] Colours()
+    // One triangle: bottom-left, top-middle, bottom-right, moved by (dx, dy); returns "red/blue" of each corner.
+    string[] Colours(float dx = 0, float dy = 0)
     {
         var vh = new VertexHelper();
         vh.AddUIVertexTriangleStream(new List<UIVertex> {
-            new UIVertex { position = new Vector3(-50, -20) }, new UIVertex { position = new Vector3(0, 20) }, new UIVertex { position = new Vector3(50, -20) } });
+            new UIVertex { position = new Vector3(dx - 50, dy - 20) }, new UIVertex { position = new Vector3(dx, dy + 20) }, new UIVertex { position = new Vector3(dx + 50, dy - 20) } });
         g.ModifyMesh(vh);
         var l = new List<UIVertex>();
         vh.GetUIVertexStream(l);
@@ -37,6 +37,14 @@ public class GradientTests
         Assert.Equal(new[] { "255/0", "127/127", "0/255" }, Colours());
         Set("isVerticaly", true);
         Assert.Equal(new[] { "0/255", "255/0", "0/255" }, Colours());
+    }
+
+    [Fact]
+    public void MeshWhollyRightOfAndAbovePivotGetsBothEndColours()
+    {
+        Assert.Equal(Colours(), Colours(100, 100));
+        Set("isVerticaly", true);
+        Assert.Equal(Colours(), Colours(100, 100));
     }
 
     [Fact]
