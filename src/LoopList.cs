@@ -205,6 +205,7 @@ public class LoopList : MonoBehaviour
         }
         //重置检测物体为第N个物体
         indexResetPos = 0;
+        last = index_list[count - 1];
     }
 
     /// <summary>
@@ -305,8 +306,8 @@ public class LoopList : MonoBehaviour
     /// </summary>
     private void ResetPos()
     {
-        // Items are checked in list order, which assumes they fall below -distance in that same
-        // order.
+        // Items fall below -distance in list order from indexResetPos, which each layout sets to
+        // the item in slot 0.
         if (list[indexResetPos].localPosition.y < -distance)
         {
             //循环列表的具体做法 是当前已触底的子物体的最上面一个的顶部y
@@ -362,14 +363,13 @@ public class LoopList : MonoBehaviour
             if (index_list[index].localPosition.y > 0)
             {
                 index_list[index].localPosition = Vector3.zero;
-                // The callback runs before the flags are cleared, so anything it sets on brun or
-                // bback is overwritten here.
+                this.brun = false;
+                this.bback = false;
+                // The flags are cleared before the callback, so a Run started from it goes on.
                 if (callback != null)
                 {
                     callback();
                 }
-                this.brun = false;
-                this.bback = false;
             }
         }
 
@@ -405,6 +405,8 @@ public class LoopList : MonoBehaviour
             this.index_list[temp].localPosition = list_vec3[i];
             temp++;
         }
+        indexResetPos = temp % count;
+        last = index_list[temp - 1];
 
         bcheck = true;
         bback = false;

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -23,6 +24,14 @@ public class LoopListTests
     }
 
     static float Y(LoopList l, int id) { return l.transform.Find(id.ToString()).localPosition.y; }
+
+    // The n items stand 126 apart (the slowdown spaces them a few units unevenly), and one is above 0.
+    static void Even(LoopList l, int n)
+    {
+        var ys = Enumerable.Range(0, n).Select(i => Y(l, i)).OrderBy(y => y).ToArray();
+        for (int i = 1; i < n; i++) Assert.InRange(ys[i] - ys[i - 1], 120f, 132f);
+        Assert.True(ys[n - 1] > 0);
+    }
 
     [Fact]
     public void RunSpinsThenSlowsAndStopsWithTheChosenItemAtZero()
@@ -49,6 +58,17 @@ public class LoopListTests
     }
 
     [Fact]
+    public void RunChainedFromTheCallbackSpins()
+    {
+        var l = Make(6);
+        int calls = 0;
+        l.Run(2, () => { if (calls++ == 0) l.Run(4, () => calls++, 1f); }, 1f);
+        for (int i = 0; i < 2000 && calls < 2; i++) PlayerLoop.Run(0.1f);
+        Assert.Equal(2, calls);
+        Assert.Equal(0f, Y(l, 4));
+    }
+
+    [Fact]
     public void UnknownIdOnlyLogs()
     {
         var l = Make(3);
@@ -66,5 +86,23 @@ public class LoopListTests
         for (int i = 0; i < 100 && Y(l, 0) < Y(l, 3); i++) PlayerLoop.Run(0.1f);
         Assert.Equal(126f, Y(l, 0) - Y(l, 3), 3);
         Assert.True(Y(l, 1) < 0);
+    }
+
+    [Fact]
+    public void RunCheckAndResetPositionKeepTheWrapInStep()
+    {
+        var l = Make(5);
+        int calls = 0;
+        l.Run(2, () => calls++, 0);
+        for (int i = 0; i < 40; i++) PlayerLoop.Run(0.1f);
+        l.RunCheck();
+        for (int i = 0; i < 1000 && calls == 0; i++) PlayerLoop.Run(0.1f);
+        Assert.Equal(0f, Y(l, 2));
+        Even(l, 5);
+        l.Run(2, null, 0);
+        for (int i = 0; i < 40; i++) PlayerLoop.Run(0.1f);
+        l.ResetPosition();
+        for (int i = 0; i < 20; i++) PlayerLoop.Run(0.1f);
+        Even(l, 5);
     }
 }
