@@ -60,6 +60,34 @@ public class ListViewTests
     }
 
     [Fact]
+    public void RowsWithAnInvisibleHandlerComeBackWhenScrolledBack()
+    {
+        var lv = Make<ListView>(10);
+        var gone = new System.Collections.Generic.List<int>();
+        lv.onBecameInvisibleEvent = d => gone.Add(d.dataIndex);
+        Frames(5);
+        lv.scrollOffset = -440;
+        Frames(5);
+        lv.scrollOffset = 0;
+        Frames(5);
+        Assert.Equal(new[] { 0, 1, 2, 4, 5, 6 }, gone);
+        Assert.Equal(new[] { 0, 1, 2 }, Indices(lv));
+        Assert.Equal(new[] { 100f, -10f, -120f }, Ys(lv));
+    }
+
+    [Fact]
+    public void AFullLeftPoolParksTheRow()
+    {
+        var lv = Make<ListView>(10);
+        lv.poolThreshold = 1;
+        Frames(5);
+        lv.scrollOffset = -220;
+        Frames(5);
+        Assert.Equal(new[] { 1, 2, 3, 4 }, Indices(lv));
+        Assert.Equal(new[] { 10000f, 100f, -10f, -120f }, Ys(lv));
+    }
+
+    [Fact]
     public void ScrollToClampsToTheContent()
     {
         var lv = Make<ListView>(10);

@@ -237,7 +237,6 @@ namespace UnityEngine.UI
                         if (onBecameInvisibleEvent != null)
                         {
                             onBecameInvisibleEvent(item.data);
-                            item.data = null;
                         }
                     }
                     if (poolThreshold > 0)
@@ -247,6 +246,7 @@ namespace UnityEngine.UI
                             RecycleItem(usedItems[lastTimeUnityOriginChildsIndex]);
                             lastTimeUnityOriginChildsIndex++;
                             cacheItemsLeft--;
+                            item.rectTransform.anchoredPosition = FAR_POSITION;
                         }
                         else
                         {
@@ -264,7 +264,6 @@ namespace UnityEngine.UI
                         if (onBecameInvisibleEvent != null)
                         {
                             onBecameInvisibleEvent(item.data);
-                            item.data = null;
                         }
                     }
                     if (poolThreshold > 0)
