@@ -108,9 +108,8 @@ using UnityEngine.Events;
             {
                 //注意每次BeginDrag都要重置状态
                 float offset = endDragHorizontal - startDragHorizontal;
-                // 0.5 is half of the whole normalized range, not half a page. With 4 pages that is
-                // 1.5 pages.
-                if (offset >= 0.5f)
+                // Half a page: pages are 1 / (posList.Count - 1) apart.
+                if (offset >= 0.5f / (posList.Count - 1))
                 {
                     //下一张
                     if (curIndex < posList.Count - 1)
@@ -125,7 +124,7 @@ using UnityEngine.Events;
 
                     }
                 }
-                else if (offset <= -0.5f)
+                else if (offset <= -0.5f / (posList.Count - 1))
                 {
                     //上一张
                     if (curIndex > 0)

@@ -53,11 +53,12 @@ public class PageViewTests
     }
 
     [Fact]
-    public void ShorterDragSnapsBack()
+    public void DragPastHalfAPageStepsAndShorterSpringsBack()
     {
-        Drag(-1000);
-        Assert.Empty(pages);
-        Assert.Equal(0f, sr.horizontalNormalizedPosition, 4);
+        Drag(-400);
+        Drag(300);
+        Assert.Equal(new[] { 1 }, pages);
+        Assert.Equal(1 / 3f, sr.horizontalNormalizedPosition, 4);
     }
 
     [Fact]
