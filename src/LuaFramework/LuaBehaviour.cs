@@ -305,7 +305,7 @@ namespace LuaFramework {
         }
 
         /// <summary>
-        /// The pan detection is always switched on here, whatever isTrue holds.
+        /// isTrue switches the pan detection on or off.
         /// </summary>
         public void AddBeginDrag(GameObject obj, LuaFunction luafunc,bool isTrue,ScrollRect scroll)
         {
@@ -319,7 +319,7 @@ namespace LuaFramework {
             }
             drag.SetGO(obj);
             drag.SetBeginDrag(luafunc);
-            drag.SetMask(true,scroll);
+            drag.SetMask(isTrue,scroll);
         }
 
 

@@ -117,16 +117,24 @@ public class LuaBehaviourTests : StartBase
         Assert.Equal("Wa", Log);
     }
 
-    [Fact]
-    public void BeginDragUnderAGridPansHorizontallyOrDragsVertically()
+    // An item in a row of a Grid that a ScrollRect moves; begin drag runs T.B, drag T.A.
+    GameObject GridItem(bool pan, out GameObject grid)
     {
-        GameObject grid = Ui("Grid"), row = Ui("Row"), item = Ui("Item");
+        grid = Ui("Grid");
+        GameObject row = Ui("Row"), item = Ui("Item");
         row.transform.SetParent(grid.transform);
         item.transform.SetParent(row.transform);
         ScrollRect scroll = Ui("Scroll").AddComponent<ScrollRect>();
         scroll.content = grid.GetComponent<RectTransform>();
-        behaviour.AddBeginDrag(item, Fn("T.B"), false, scroll);
+        behaviour.AddBeginDrag(item, Fn("T.B"), pan, scroll);
         behaviour.AddDrag(item, Fn("T.A"));
+        return item;
+    }
+
+    [Fact]
+    public void BeginDragUnderAGridPansHorizontallyOrDragsVertically()
+    {
+        GameObject grid, item = GridItem(true, out grid);
         IDragHandler drag = item.GetComponent<IDragHandler>();
 
         item.GetComponent<IBeginDragHandler>().OnBeginDrag(Ptr());
@@ -140,6 +148,16 @@ public class LuaBehaviourTests : StartBase
         drag.OnDrag(Ptr(9, 1));
         Assert.Equal(new Vector3(6, 11, 0), grid.transform.localPosition);
         Assert.Equal("Wbbsaa", Log);
+    }
+
+    [Fact]
+    public void BeginDragWithoutPanDragsTheItemUnderAGrid()
+    {
+        GameObject grid, item = GridItem(false, out grid);
+        item.GetComponent<IBeginDragHandler>().OnBeginDrag(Ptr());
+        item.GetComponent<IDragHandler>().OnDrag(Ptr(5, 2));
+        Assert.Equal(Vector3.zero, grid.transform.localPosition);
+        Assert.Equal("Wba", Log);
     }
 
     [Fact]
