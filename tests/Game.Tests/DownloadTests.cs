@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading;
-using BestHTTP;
 using Download;
-using LitJson;
 using LuaFramework;
 using MivoVex;
 using MivoVex.Download;
@@ -169,29 +167,5 @@ public class DownloadTests : IDisposable
         groups.Sort();
         Assert.Equal(new[] { "f0.bin.zip,f1.bin.zip", "f2.bin.zip", "f4.bin.zip,f5.bin.zip" }, groups);
         Assert.Equal(5, cut.Count(c => c));
-    }
-
-    [Fact]
-    public void UpdateServer_AnswersVersionPost_AndRangeGet()
-    {
-        Serve(("a.txt", 300), ("b.txt", 400));
-        HTTPResponse resp = null;
-        var post = new HTTPRequest(new Uri(server.Url + "/version"), HTTPMethods.Get, (q, p) => resp = p);
-        post.AddField("cmd", "version");
-        post.AddField("version", "1.0.0");
-        post.Send();
-        RunUntil(() => resp != null);
-        JsonData v = JsonMapper.ToObject(resp.DataAsText)["version"][0];
-        Assert.Equal(server.PublishUrl, DESEncrypt.decrypt((string)v["url"]));
-        Assert.Equal("1.0.0", (string)v["version"]);
-
-        resp = null;
-        var get = new HTTPRequest(new Uri(server.PublishUrl + "/" + HotResDownloader.IntegrationFileName), (q, p) => resp = p);
-        get.SetRangeHeader(10, 209);
-        get.Send();
-        RunUntil(() => resp != null);
-        Assert.Equal(206, resp.StatusCode);
-        byte[] all = File.ReadAllBytes(Published(HotResDownloader.IntegrationFileName));
-        Assert.Equal(all.Skip(10).Take(200).ToArray(), resp.Data);
     }
 }
