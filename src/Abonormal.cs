@@ -47,13 +47,13 @@ public static class Abonormal
         okName.text = okText;
     }
 
-    // keepOpen leaves the dialog up after a press.
+    // keepOpen leaves the dialog up after an ok press; cancel always closes it.
     public static void Show(string msg, Action onOk, Action onCancel, bool keepOpen)
     {
         Make();
         message.text = msg;
         Bind(ok, onOk, keepOpen);
-        Bind(cancel, onCancel, keepOpen);
+        Bind(cancel, onCancel, false);
         root.SetActive(true);
     }
 

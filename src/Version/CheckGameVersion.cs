@@ -198,7 +198,7 @@ namespace Version
                     else
                     {
                         LoadingStage.CloseProgress();
-                        OnTaskCompelete(false, false);
+                        OnTaskCompelete(false, true);
                     }
                 }, !install);
             }

@@ -98,7 +98,7 @@ public class HotUpdateTests : IDisposable
     }
 
     [Fact]
-    public void NewVersion_UpdateInstallsOrOpensTheApk_CancelQuitsOrSkips()
+    public void NewVersion_UpdateInstallsOrOpensTheApk_CancelQuits()
     {
         Serve("2.0.0");
         Application.platform = RuntimePlatform.Android;
@@ -119,12 +119,22 @@ public class HotUpdateTests : IDisposable
         Assert.Equal(server.ApkUrl, Application.lastOpenedURL);
         Press("Cancel");
         Assert.True(Application.quitRequested);
+    }
 
+    [Fact]
+    public void NewVersion_Skip_StartsLuaAndClosesTheDialog()
+    {
+        Serve("2.0.0");
         server.ForceUpdate = "0";
-        Check();
-        Frames(() => Label("Cancel") == "跳过");
+        Directory.CreateDirectory(Util.DataPath + "lua");
+        File.WriteAllText(Util.DataPath + "lua/Main.lua", "function Main() end");
+        var gm = new GameObject("GameManager").AddComponent<GameManager>();
+        Frames(() => Dialog != null && Label("Cancel") == "跳过");
         Press("Cancel");
-        Assert.Equal((false, false), done);
+        Frames(() => LuaHelper.GetLuaState() != null);
+        Assert.NotNull(LuaHelper.GetLuaState());
+        Assert.Null(Dialog);
+        UnityEngine.Object.DestroyImmediate(gm.gameObject);
     }
 
     [Fact]
