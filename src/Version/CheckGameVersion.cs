@@ -392,7 +392,7 @@ namespace Version
                 progress = Mathf.Clamp01(progress);
                 int percent = (int)(progress * 100f);
 
-                string steps = string.Format("{0}M/{1}M", Util.ToByteUnitFormat(downloaded / 10), Util.ToByteUnitFormat(length / 10));
+                string steps = string.Format("{0}M/{1}M", Util.ToByteUnitFormat(downloaded), Util.ToByteUnitFormat(length));
                 LoadingStage.UpdateProgress(progress, steps);
 
                 UpdateManager.Instance.percent = progress;

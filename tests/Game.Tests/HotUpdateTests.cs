@@ -137,6 +137,32 @@ public class HotUpdateTests : IDisposable
         UnityEngine.Object.DestroyImmediate(gm.gameObject);
     }
 
+    // Serves version 2.0.0 with an APK of the given size, on Android; returns where the APK is saved.
+    string ServeApk(int size)
+    {
+        Serve("2.0.0");
+        File.WriteAllBytes(Path.Combine(server.Root, "game.apk"), new byte[size]);
+        Application.platform = RuntimePlatform.Android;
+        return Application.persistentDataPath + AppConst.ApkName;
+    }
+
+    void PressUpdate()
+    {
+        Check();
+        Frames(() => Dialog != null);
+        Press("Ok");
+    }
+
+    [Fact]
+    public void ApkDownload_ShowsProgressInMegabytes()
+    {
+        ServeApk(3 << 20);
+        NativeBridge.Instance.lastInstallPath = null;
+        PressUpdate();
+        Frames(() => NativeBridge.Instance.lastInstallPath != null);
+        Assert.Equal("3.00M/3.00M", UpdateManager.Instance.description);
+    }
+
     [Fact]
     public void BadZipMd5_ShowsRetry_AndWritesNoVersion()
     {
