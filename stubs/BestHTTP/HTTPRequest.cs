@@ -85,7 +85,7 @@ namespace BestHTTP
                             fill += n;
                             if (fill == buf.Length) { r.AddFragment(buf, fill); fill = 0; }
                         }
-                        if (UseStreaming) { if (fill > 0) r.AddFragment(buf, fill); r.IsStreamingFinished = true; }
+                        if (UseStreaming) { if (fill > 0) r.AddFragment(buf, fill); }
                         else r.Data = ms.ToArray();
                     }
                 }
@@ -114,6 +114,7 @@ namespace BestHTTP
                 return false;
             }
             State = aborted ? HTTPRequestStates.Aborted : endState;
+            if (State == HTTPRequestStates.Finished) response.IsStreamingFinished = UseStreaming;
             if (callback != null) Call(() => callback(this, State == HTTPRequestStates.Finished ? response : null));
             return true;
         }

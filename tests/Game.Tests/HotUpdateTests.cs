@@ -59,10 +59,10 @@ public class HotUpdateTests : IDisposable
         new CheckGameVersion { OnComplete = (h, s) => done = (h, s), OnStartHotres = onStart }.Start();
     }
 
-    static void Frames(Func<bool> until)
+    static void Frames(Func<bool> until, int pause = 2)
     {
         var sw = Stopwatch.StartNew();
-        while (!until() && sw.ElapsedMilliseconds < 20000) { PlayerLoop.Run(0.02f); Thread.Sleep(2); }
+        while (!until() && sw.ElapsedMilliseconds < 20000) { PlayerLoop.Run(0.02f); Thread.Sleep(pause); }
     }
 
     static GameObject Dialog { get { return GameObject.Find("Abonormal"); } }
@@ -98,21 +98,9 @@ public class HotUpdateTests : IDisposable
     }
 
     [Fact]
-    public void NewVersion_UpdateInstallsOrOpensTheApk_CancelQuits()
+    public void NewVersion_UpdateOpensTheApkUrl_CancelQuits()
     {
         Serve("2.0.0");
-        Application.platform = RuntimePlatform.Android;
-        NativeBridge.Instance.lastInstallPath = null;
-        Check();
-        Frames(() => Dialog != null);
-        Press("Ok");
-        Assert.Null(Dialog);
-        Frames(() => NativeBridge.Instance.lastInstallPath != null);
-        string apk = Application.persistentDataPath + AppConst.ApkName;
-        Assert.Equal(apk, NativeBridge.Instance.lastInstallPath);
-        Assert.Equal("APK 2.0.0", File.ReadAllText(apk));
-
-        Application.platform = RuntimePlatform.LinuxPlayer;
         Check();
         Frames(() => Dialog != null);
         Press("Ok");
@@ -161,6 +149,23 @@ public class HotUpdateTests : IDisposable
         PressUpdate();
         Frames(() => NativeBridge.Instance.lastInstallPath != null);
         Assert.Equal("3.00M/3.00M", UpdateManager.Instance.description);
+    }
+
+    [Fact]
+    public void ApkDownload_AsksInstallOnce_WhenTheFileHoldsAllBytes()
+    {
+        string apk = ServeApk(300000);
+        var sizes = new List<long>();
+        Application.logMessageReceived += (c, st, t) => { if (c.StartsWith("NativeBridge.InstallAPK")) sizes.Add(File.Exists(apk) ? new FileInfo(apk).Length : 0); };
+        // Frames without a pause, over several downloads, so that a callback comes while the request ends.
+        for (int i = 0; i < 10; i++)
+        {
+            sizes.Clear();
+            PressUpdate();
+            Frames(() => sizes.Contains(300000), 0);
+            Assert.Equal(new long[] { 300000 }, sizes);
+        }
+        Assert.Equal(apk, NativeBridge.Instance.lastInstallPath);
     }
 
     [Fact]
