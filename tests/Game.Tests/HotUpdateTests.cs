@@ -98,6 +98,17 @@ public class HotUpdateTests : IDisposable
     }
 
     [Fact]
+    public void TwoModuleUpdatesInOneSession_BothStayInVersionList()
+    {
+        Serve("1.0.0", "8/a.txt", "A", "16/b.txt", "B");
+        Check();
+        Frames(() => done != null);
+        UpdateManager.Instance.Complete(8);
+        UpdateManager.Instance.UpdateVersion(16);
+        Assert.Equal(new[] { "a.txt.zip", "b.txt.zip" }, UpdateManager.ParseVersion(Version(), "").Keys.OrderBy(k => k));
+    }
+
+    [Fact]
     public void NewVersion_UpdateOpensTheApkUrl_CancelQuits()
     {
         Serve("2.0.0");
