@@ -59,10 +59,10 @@ public class HotUpdateTests : IDisposable
         new CheckGameVersion { OnComplete = (h, s) => done = (h, s), OnStartHotres = onStart }.Start();
     }
 
-    static void Frames(Func<bool> until)
+    static void Frames(Func<bool> until, int pause = 2)
     {
         var sw = Stopwatch.StartNew();
-        while (!until() && sw.ElapsedMilliseconds < 20000) { PlayerLoop.Run(0.02f); Thread.Sleep(2); }
+        while (!until() && sw.ElapsedMilliseconds < 20000) { PlayerLoop.Run(0.02f); Thread.Sleep(pause); }
     }
 
     static GameObject Dialog { get { return GameObject.Find("Abonormal"); } }
@@ -98,33 +98,85 @@ public class HotUpdateTests : IDisposable
     }
 
     [Fact]
-    public void NewVersion_UpdateInstallsOrOpensTheApk_CancelQuitsOrSkips()
+    public void TwoModuleUpdatesInOneSession_BothStayInVersionList()
+    {
+        Serve("1.0.0", "8/a.txt", "A", "16/b.txt", "B");
+        Check();
+        Frames(() => done != null);
+        UpdateManager.Instance.Complete(8);
+        UpdateManager.Instance.UpdateVersion(16);
+        Assert.Equal(new[] { "a.txt.zip", "b.txt.zip" }, UpdateManager.ParseVersion(Version(), "").Keys.OrderBy(k => k));
+    }
+
+    [Fact]
+    public void NewVersion_UpdateOpensTheApkUrl_CancelQuits()
     {
         Serve("2.0.0");
-        Application.platform = RuntimePlatform.Android;
-        NativeBridge.Instance.lastInstallPath = null;
-        Check();
-        Frames(() => Dialog != null);
-        Press("Ok");
-        Assert.Null(Dialog);
-        Frames(() => NativeBridge.Instance.lastInstallPath != null);
-        string apk = Application.persistentDataPath + AppConst.ApkName;
-        Assert.Equal(apk, NativeBridge.Instance.lastInstallPath);
-        Assert.Equal("APK 2.0.0", File.ReadAllText(apk));
-
-        Application.platform = RuntimePlatform.LinuxPlayer;
         Check();
         Frames(() => Dialog != null);
         Press("Ok");
         Assert.Equal(server.ApkUrl, Application.lastOpenedURL);
         Press("Cancel");
         Assert.True(Application.quitRequested);
+    }
 
+    [Fact]
+    public void NewVersion_Skip_StartsLuaAndClosesTheDialog()
+    {
+        Serve("2.0.0");
         server.ForceUpdate = "0";
-        Check();
-        Frames(() => Label("Cancel") == "跳过");
+        Directory.CreateDirectory(Util.DataPath + "lua");
+        File.WriteAllText(Util.DataPath + "lua/Main.lua", "function Main() end");
+        var gm = new GameObject("GameManager").AddComponent<GameManager>();
+        Frames(() => Dialog != null && Label("Cancel") == "跳过");
         Press("Cancel");
-        Assert.Equal((false, false), done);
+        Frames(() => LuaHelper.GetLuaState() != null);
+        Assert.NotNull(LuaHelper.GetLuaState());
+        Assert.Null(Dialog);
+        UnityEngine.Object.DestroyImmediate(gm.gameObject);
+    }
+
+    // Serves version 2.0.0 with an APK of the given size, on Android; returns where the APK is saved.
+    string ServeApk(int size)
+    {
+        Serve("2.0.0");
+        File.WriteAllBytes(Path.Combine(server.Root, "game.apk"), new byte[size]);
+        Application.platform = RuntimePlatform.Android;
+        return Application.persistentDataPath + AppConst.ApkName;
+    }
+
+    void PressUpdate()
+    {
+        Check();
+        Frames(() => Dialog != null);
+        Press("Ok");
+    }
+
+    [Fact]
+    public void ApkDownload_ShowsProgressInMegabytes()
+    {
+        ServeApk(3 << 20);
+        NativeBridge.Instance.lastInstallPath = null;
+        PressUpdate();
+        Frames(() => NativeBridge.Instance.lastInstallPath != null);
+        Assert.Equal("3.00M/3.00M", UpdateManager.Instance.description);
+    }
+
+    [Fact]
+    public void ApkDownload_AsksInstallOnce_WhenTheFileHoldsAllBytes()
+    {
+        string apk = ServeApk(300000);
+        var sizes = new List<long>();
+        Application.logMessageReceived += (c, st, t) => { if (c.StartsWith("NativeBridge.InstallAPK")) sizes.Add(File.Exists(apk) ? new FileInfo(apk).Length : 0); };
+        // Frames without a pause, over several downloads, so that a callback comes while the request ends.
+        for (int i = 0; i < 10; i++)
+        {
+            sizes.Clear();
+            PressUpdate();
+            Frames(() => sizes.Contains(300000), 0);
+            Assert.Equal(new long[] { 300000 }, sizes);
+        }
+        Assert.Equal(apk, NativeBridge.Instance.lastInstallPath);
     }
 
     [Fact]
