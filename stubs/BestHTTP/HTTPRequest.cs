@@ -103,9 +103,10 @@ namespace BestHTTP
         /// Runs on the main thread each frame; true once the final callback was made.
         internal bool Dispatch()
         {
+            bool finished = done;   // read first: once done, d holds every byte
             long d = Interlocked.Read(ref downloaded);
             if (d != shownProgress && OnProgress != null) { shownProgress = d; Call(() => OnProgress(this, d, length)); }
-            if (!done)
+            if (!finished)
             {
                 if (response == null) return false;
                 State = HTTPRequestStates.Processing;
