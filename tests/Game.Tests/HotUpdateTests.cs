@@ -29,6 +29,8 @@ public class HotUpdateTests : IDisposable
         foreach (string f in Directory.GetFiles(Path.Combine(d, "src/StreamingAssets")))
             File.Copy(f, Util.DataPath + Path.GetFileName(f));
         AppMain.InitConfig(File.ReadAllText(Util.DataPath + "config.txt"));
+        // AppMain's config read can finish inside AddComponent; this name keeps its CheckInit from making a GameManager.
+        new GameObject("GameManager");
         new GameObject("AppMain").AddComponent<AppMain>().StopAllCoroutines();
     }
 
@@ -158,6 +160,7 @@ public class HotUpdateTests : IDisposable
         ServeApk(3 << 20);
         NativeBridge.Instance.lastInstallPath = null;
         PressUpdate();
+        Assert.Null(Dialog);
         Frames(() => NativeBridge.Instance.lastInstallPath != null);
         Assert.Equal("3.00M/3.00M", UpdateManager.Instance.description);
     }
