@@ -296,6 +296,7 @@ public class UpdateManager
                     newlist.Remove(file);
                 }
                 newlist.Add(pair.Value);
+                newHash[pair.Key] = pair.Value;
             }
         }
 
@@ -315,7 +316,7 @@ public class UpdateManager
         w.Flush();
         w.Close();
         fs.Close();
-        localEntities = ParseVersion(File.ReadAllBytes(filepath), hotresUpdateUrl);
+        localEntities = newHash;
         // These files are dropped from the pending list only after the version file is written,
         // and the size cache is cleared because its totals no longer hold.
         foreach (string f in removeFiles)
