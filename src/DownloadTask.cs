@@ -31,7 +31,7 @@ public class DownloadSubTask
     public void DoDownload()
     {
         request = new HTTPRequest(new Uri(url), new OnRequestFinishedDelegate(OnResponse));
-        request.SetRangeHeader((int)from, (int)to);
+        request.SetRangeHeader(from, to);
         request.DisableCache = true;
         request.UseStreaming = true;
         request.StreamFragmentSize = 4096;
@@ -40,6 +40,15 @@ public class DownloadSubTask
 
     private void OnResponse(HTTPRequest req, HTTPResponse resp)
     {
+        // Only 206 answers the range: an error page or a whole body must not be written at the segment's offset.
+        if (resp != null && resp.StatusCode != 206 && task != null)
+        {
+            error = "HTTP " + resp.StatusCode;
+            DownloadTask owner = task;
+            Abort();
+            owner.OnFinish(this);
+            return;
+        }
         List<byte[]> fragments = null;
         switch (req.State)
         {
@@ -144,7 +153,11 @@ public class DownloadTask
                 {
                     string contentLength = resp.GetFirstHeaderValue("content-length");
                     long size;
-                    long.TryParse(contentLength, out size);
+                    // A chunked answer has no content-length; the whole body is in hand then.
+                    if (!long.TryParse(contentLength, out size) && resp.Data != null)
+                    {
+                        size = resp.Data.Length;
+                    }
                     length = size;
                     req.Abort();
                     SubTaskDownload();
@@ -295,7 +308,7 @@ public class DownloadTask
 
     public void OnFinish(DownloadSubTask subTask)
     {
-        if (subTask.request != null && subTask.request.State != HTTPRequestStates.Finished)
+        if (subTask.error != null)
         {
             subTaskErrors.Add(subTask.error);
         }
@@ -334,6 +347,7 @@ public class DownloadTask
             ((DownloadSubTask)subTasks[i]).Abort();
         }
         subTasks.Clear();
+        subTaskErrors.Clear();
         queue.Clear();
         subTaskFinish = false;
         isStartSubTask = false;

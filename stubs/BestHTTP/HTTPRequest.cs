@@ -50,7 +50,7 @@ namespace BestHTTP
         }
 
         /// Asks for the inclusive byte range.
-        public void SetRangeHeader(int firstBytePos, int lastBytePos) { range = "bytes=" + firstBytePos + "-" + lastBytePos; }
+        public void SetRangeHeader(long firstBytePos, long lastBytePos) { range = "bytes=" + firstBytePos + "-" + lastBytePos; }
 
         public HTTPRequest Send()
         {

@@ -2,7 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Threading;
+using System.Threading.Tasks;
 using Download;
 using LuaFramework;
 using MivoVex;
@@ -83,6 +86,70 @@ public class DownloadTests : IDisposable
         Assert.Equal(new FileInfo(Published("big.bin.zip")).Length, task.length);
         Assert.Equal(task.length, task.current);
         Assert.Equal(Util.md5file(Published("big.bin.zip")), Util.md5file(path));
+    }
+
+    // Serves body chunked (no content-length) at any path; a range gets 206 only when honourRange.
+    static HttpListener ChunkedServer(byte[] body, bool honourRange, out string url)
+    {
+        var probe = new TcpListener(IPAddress.Loopback, 0);
+        probe.Start();
+        url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/f";
+        probe.Stop();
+        var listener = new HttpListener();
+        listener.Prefixes.Add(url.Substring(0, url.Length - 1));
+        listener.Start();
+        Task.Run(async () =>
+        {
+            while (listener.IsListening)
+            {
+                HttpListenerContext c;
+                try { c = await listener.GetContextAsync(); }
+                catch (Exception) { return; }
+                _ = Task.Run(() =>
+                {
+                    try
+                    {
+                        int from = 0, to = body.Length - 1;
+                        string range = c.Request.Headers["Range"];
+                        if (honourRange && range != null)
+                        {
+                            string[] p = range.Substring(6).Split('-');
+                            from = int.Parse(p[0]);
+                            to = int.Parse(p[1]);
+                            c.Response.StatusCode = 206;
+                        }
+                        c.Response.SendChunked = true;
+                        c.Response.OutputStream.Write(body, from, to - from + 1);
+                        c.Response.Close();
+                    }
+                    catch (Exception) { c.Response.Abort(); }
+                });
+            }
+        });
+        return listener;
+    }
+
+    [Fact]
+    public void DownloadTask_IgnoredRangeFails_ResetClearsIt_ChunkedAnswerJoins()
+    {
+        var body = new byte[2 * 1048576 + 77];
+        new System.Random(2).NextBytes(body);
+        string ignoring, honouring;
+        using (var a = ChunkedServer(body, false, out ignoring))
+        using (var b = ChunkedServer(body, true, out honouring))
+        {
+            var task = new DownloadTask();
+            string path = Path.Combine(dir, "out", "chunked.bin");
+            task.Download(ignoring, path);
+            RunUntil(() => task.finish);
+            Assert.Contains("HTTP 200", task.error);
+
+            task.Reset();
+            task.Download(honouring, path);
+            RunUntil(() => task.finish);
+            Assert.Null(task.error);
+            Assert.Equal(body, File.ReadAllBytes(path));
+        }
     }
 
     [Fact]
