@@ -266,7 +266,8 @@ namespace MivoVex
             {
                 m_config.OnFileErrorProc(string.Empty, m_config.integrationFileName, downloadData.FailedReason.ToString(), downloadData);
 
-                StartNextRequest();
+                m_errorCount++;
+                CheckIsDone();
                 return;
             }
 

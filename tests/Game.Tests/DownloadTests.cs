@@ -212,6 +212,30 @@ public class DownloadTests : IDisposable
     }
 
     [Fact]
+    public void Downloader_WithoutPositions_FetchesTheWholeFile_WithoutHostCompletesFailed()
+    {
+        Serve(("a.txt", 500));
+        var e = Entities()[0];
+        foreach (string host in new[] { server.PublishUrl, "" })
+        {
+            var config = new DownloaderConfig(server.PublishUrl, 2, new[] { e.fileName });
+            config.HttpHost = host;
+            config.SetMD5(new[] { e.md5 });
+            config.integrationFileName = e.fileName;
+            config.isMergeFile = false;
+            byte[] got = null;
+            bool? result = null;
+            config.OnFileComplete += (f, buff, d) => got = buff;
+            config.OnComplete += ok => result = ok;
+            var downloader = new Downloader(config);
+            downloader.Start();
+            RunUntil(() => result != null, downloader.Update);
+            Assert.Equal(host != "", result.Value);
+            Assert.Equal(host != "" ? File.ReadAllBytes(Published(e.fileName)) : null, got);
+        }
+    }
+
+    [Fact]
     public void Downloader_InitInMerge_SplitsAtGapAndMaxMergeCount()
     {
         Serve(("f0.bin", 1000), ("f1.bin", 1000), ("f2.bin", 1000), ("f3.bin", 1000), ("f4.bin", 1000), ("f5.bin", 1000));

@@ -90,7 +90,7 @@ namespace MivoVex.Download
             }
             else
             {
-                request = new HttpRequest(host, fileName);
+                request = new HttpRequest(host, fileName, this);
             }
 
             request.OnReceiveData += OnProgress;
@@ -107,6 +107,11 @@ namespace MivoVex.Download
         /// <returns></returns>
         private bool CheckMD5(byte[] buff)
         {
+            // Without positions the buffer is the one whole file.
+            if (m_startPos == null)
+            {
+                return FileCheck.CheckByMD5(buff, 0, buff.Length, m_md5[0]);
+            }
             int length = m_startPos.Length;
             bool check = true;
             int i = 0;

@@ -13,17 +13,17 @@ namespace MivoVex.Download
         private ulong m_received;
         private bool m_done;
 
-        public HttpRequest(string host, string fileName)
+        public HttpRequest(string host, string fileName, object userData)
         {
             Url = host + "/" + fileName;
             m_filePath = fileName;
+            m_userData = userData;
         }
 
-        public HttpRequest(string host, string fileName, long start, long end, object userData) : this(host, fileName)
+        public HttpRequest(string host, string fileName, long start, long end, object userData) : this(host, fileName, userData)
         {
             m_start = start;
             m_end = end;
-            m_userData = userData;
         }
 
         public override void Start(bool isRetry)
