@@ -358,12 +358,16 @@ namespace Version
             {
                 switch (req.State)
                 {
+                    case BestHTTP.HTTPRequestStates.Processing:
                     case BestHTTP.HTTPRequestStates.Finished:
                         List<byte[]> array = resp.GetStreamedFragments();
                         using (FileStream fs = new FileStream(savaPath, FileMode.Append))
                         {
-                            foreach (var item in array)
-                                fs.Write(item, 0, item.Length);
+                            if (array != null)
+                            {
+                                foreach (var item in array)
+                                    fs.Write(item, 0, item.Length);
+                            }
                         }
                         break;
                     case BestHTTP.HTTPRequestStates.ConnectionTimedOut:
