@@ -39,10 +39,10 @@ public class FileEncryptDecrypt
 		desCP.Key = Encoding.ASCII.GetBytes(sKey);
 		desCP.IV = Encoding.ASCII.GetBytes(sKey);
 		// 文件流读取
-		FileStream fsRead = new FileStream(sInputFilename, FileMode.Open, FileAccess.Read);
+		using FileStream fsRead = new FileStream(sInputFilename, FileMode.Open, FileAccess.Read);
 		ICryptoTransform desEncrypt = desCP.CreateDecryptor();
 		CryptoStream inputStream = new CryptoStream(fsRead, desEncrypt, CryptoStreamMode.Read);
-		StreamReader sReader = new StreamReader(inputStream, Encoding.Default);
+		using StreamReader sReader = new StreamReader(inputStream, Encoding.Default);
         string text= sReader.ReadToEnd();
         fsRead.Flush();
         fsRead.Close();

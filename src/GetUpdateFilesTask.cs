@@ -59,9 +59,11 @@ public class GetUpdateFilesTask : BaseEnumerator
                 LOG.Error("GetUpdateFilesTask = {0}", www.error);
                 if (OnCompelete != null)
                     OnCompelete(www.error);
+                www.Dispose();
                 yield break;
             }
             version = www.downloadHandler.data;
+            www.Dispose();
             LOG.Log("start version 4, {0}", Time.realtimeSinceStartup);
             File.WriteAllBytes(System.IO.Path.Combine(Util.DataPath, "version_remote.txt"), version);
             File.WriteAllText(System.IO.Path.Combine(Util.DataPath, "version_num.txt"), remoteVersionNum);

@@ -65,6 +65,7 @@ public class UpdateManager
         {
             update.Clear();
         }
+        m_cacheModuleSize.Clear();
     }
 
     //本模块的整包大小
@@ -72,7 +73,7 @@ public class UpdateManager
     {
         int size = 0;
 
-        // The cached total is reused until UpdateVersion clears the cache.
+        // The cached total is reused until UpdateVersion or ClearUpdateFiles clears the cache.
         if (m_cacheModuleSize.TryGetValue(module, out size))
         {
             return size;
