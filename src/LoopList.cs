@@ -260,42 +260,42 @@ public class LoopList : MonoBehaviour
 
         float tempTime = 0.03f;
 
+        //减速过程中
+        if(bcheck)
+        {
+            // tempAccelete is negative, so speed falls but is held at 2 or more until the
+            // target passes -offsetY. A speed of -2 then moves it back up.
+            if (index_list[index].localPosition.y > -offsetY && currentspeed > 0)
+            {
+                currentspeed += tempAccelete * tempTime;
+                if (currentspeed < 2)
+                {
+                    currentspeed = 2;
+                }
+            }
+            if (bback)
+            {
+                currentspeed = -2;
+            }
+        }
+        else
+        {
+            //增速过程中
+            if (currentspeed < speed)
+            {
+                // Speeds up in fixed steps of 0.03, not Time.deltaTime, until it is capped at
+                // speed.
+                currentspeed += accelete * tempTime;
+
+            }
+            else if (currentspeed > speed)
+            {
+                currentspeed = speed;
+            }
+        }
+
         for (int i = 0; i < count; i++)
         {
-            //减速过程中
-            if(bcheck)
-            {
-                // tempAccelete is negative, so speed falls but is held at 2 or more until the
-                // target passes -offsetY. A speed of -2 then moves it back up.
-                if (index_list[index].localPosition.y > -offsetY && currentspeed > 0)
-                {
-                    currentspeed += tempAccelete * tempTime;
-                    if (currentspeed < 2)
-                    {
-                        currentspeed = 2;
-                    }
-                }
-                if (bback)
-                {
-                    currentspeed = -2;
-                }
-            }
-            else
-            {
-                //增速过程中
-                if (currentspeed < speed)
-                {
-                    // Speeds up in fixed steps of 0.03, not Time.deltaTime, until it is capped at
-                    // speed.
-                    currentspeed += accelete * tempTime;
-
-                }
-                else if (currentspeed > speed)
-                {
-                    currentspeed = speed;
-                }
-            }
-
             var t = list[i];
             t.localPosition -= vector_up * currentspeed;
         }

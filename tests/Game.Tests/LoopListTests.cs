@@ -49,12 +49,22 @@ public class LoopListTests
         }
         Assert.Equal(1, calls);
         Assert.Equal(0f, Y(l, 2));
-        Assert.Equal(10f, steps[7], 3);
+        Assert.Equal(2.4f, steps[7], 3);
         Assert.Contains(steps, s => s > 2 && s < 9);
         Assert.Equal(-2f, steps[steps.Count - 1], 3);
         float y0 = Y(l, 0);
         PlayerLoop.Run(0.1f);
         Assert.Equal(y0, Y(l, 0));
+    }
+
+    [Fact]
+    public void ItemsKeepTheirSpacingWhileTheReelSpeedsUp()
+    {
+        var l = Make(6);
+        l.Run(2, null, 0);
+        for (int i = 0; i < 10; i++) PlayerLoop.Run(0.1f);
+        Assert.Equal(-16.5f, Y(l, 0), 3);
+        Assert.Equal(630f, Y(l, 5) - Y(l, 0), 3);
     }
 
     [Fact]
