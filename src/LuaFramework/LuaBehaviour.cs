@@ -213,8 +213,7 @@ namespace LuaFramework {
                 {
                     scroll.OnEndDrag(data);
                 }
-                if(null == endDragFunc) return;
-                endDragFunc.Call(obj, data);
+                if(null != endDragFunc) endDragFunc.Call(obj, data);
                 //拖拽结束的时候设置canvas阻挡射线
                 if (this.GetComponent<CanvasGroup>())
                 {

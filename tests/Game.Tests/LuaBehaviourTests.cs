@@ -161,6 +161,18 @@ public class LuaBehaviourTests : StartBase
     }
 
     [Fact]
+    public void EndDragWithoutAnEndHandlerBlocksRaycastsAgain()
+    {
+        GameObject item = Ui("Item");
+        CanvasGroup group = item.AddComponent<CanvasGroup>();
+        behaviour.AddBeginDrag(item, Fn("T.B"));
+        item.GetComponent<IBeginDragHandler>().OnBeginDrag(Ptr());
+        Assert.False(group.blocksRaycasts);
+        item.GetComponent<IEndDragHandler>().OnEndDrag(Ptr());
+        Assert.True(group.blocksRaycasts);
+    }
+
+    [Fact]
     public void AddDropPassesTheTarget()
     {
         GameObject target = Ui("Slot");
