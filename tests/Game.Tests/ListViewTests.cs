@@ -159,4 +159,16 @@ public class ListViewTests
         Assert.Equal(new[] { 0, 1, 2, 3 }, Indices(lv));
         Assert.Equal(new[] { 130f, 60f, -50f, -200f }, Ys(lv));
     }
+
+    [Fact]
+    public void DListViewRemovingARowMovesTheLaterRowsUp()
+    {
+        var lv = Make<DListView>(10);
+        Frames(8);
+        lv.RemoveData(1);
+        Frames(8);
+        Assert.Equal(-220f, lv.scrollOffset);
+        Assert.Equal(new[] { 2, 3, 4 }, Indices(lv));
+        Assert.Equal(new[] { 100f, -10f, -120f }, Ys(lv));
+    }
 }

@@ -86,6 +86,13 @@ namespace UnityEngine.UI {
 			// Uses the cached size, which may differ from the template size.
 			contentSize -= datas[index].cachedItemSize + itemSpacing;
 			RecycleItem (datas[index].item as ListViewItem);
+			// Later entries move up one index and back by the removed row, and a shown row keeps
+			// its usedDatas entry under the new index.
+			for (int i = index + 1, count = datas.Count; i < count; i++) {
+				datas[i].dataIndex = i - 1;
+				datas[i].cachedPosition -= datas[index].cachedItemSize + itemSpacing;
+				if (usedDatas.Remove (i)) usedDatas[i - 1] = true;
+			}
 			datas.RemoveAt (index);
 			isViewDirty = true;
 
@@ -163,7 +170,7 @@ namespace UnityEngine.UI {
 
 		protected override ListViewItemData GetData (int dataIndex) {
 			if (dataIndex >= 0 && dataIndex < datas.Count) {
-				// dataIndex is not reassigned here; UpdateContentSize and AddData set it.
+				// dataIndex is not reassigned here; UpdateContentSize, AddData and RemoveData set it.
 				return datas[dataIndex];
 			}
 			return null;
