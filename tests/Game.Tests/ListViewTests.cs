@@ -88,6 +88,17 @@ public class ListViewTests
     }
 
     [Fact]
+    public void RemovingAShownRowMovesTheLaterRowsUp()
+    {
+        var lv = Make<ListView>(10);
+        Frames(5);
+        lv.RemoveData(1);
+        Frames(5);
+        Assert.Equal(new[] { 0, 1, 2 }, Indices(lv));
+        Assert.Equal(new[] { 100f, -10f, -120f }, Ys(lv));
+    }
+
+    [Fact]
     public void ScrollToClampsToTheContent()
     {
         var lv = Make<ListView>(10);

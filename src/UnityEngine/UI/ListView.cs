@@ -143,8 +143,16 @@ namespace UnityEngine.UI
             }
             // item is null when the row is not shown, and RecycleItem returns on null.
             RecycleItem(datas[index].item as ListViewItem);
+            // Later entries move up one index, and a shown row keeps its usedDatas entry under the
+            // new index; the rows are placed again on the next update.
+            for (int i = index + 1, len = datas.Count; i < len; i++)
+            {
+                datas[i].dataIndex = i - 1;
+                if (usedDatas.Remove(i)) usedDatas[i - 1] = true;
+            }
             datas.RemoveAt(index);
             contentSize -= fixedItemSize + itemSpacing;
+            isViewDirty = true;
         }
 
         public void ClearDatas()
@@ -435,8 +443,8 @@ namespace UnityEngine.UI
         {
             if (dataIndex >= 0 && dataIndex < datas.Count)
             {
-                // dataIndex is resynced on each fetch, because RemoveData shifts later entries
-                // without renumbering them.
+                // dataIndex is resynced on each fetch, because entries added straight to datas are
+                // not numbered.
                 datas[dataIndex].dataIndex = dataIndex;
                 return datas[dataIndex];
             }
