@@ -89,7 +89,7 @@ using UnityEngine.Events;
             // same object for positions to run from 0 to 1.
             for (int i = 0; i < rect.content.transform.childCount; i++)
             {
-                posList.Add(view.rect.width * i / spaceDis);
+                posList.Add(spaceDis > 0 ? view.rect.width * i / spaceDis : 0);
             }
         }
 

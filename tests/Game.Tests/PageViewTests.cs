@@ -13,20 +13,27 @@ public class PageViewTests
     public PageViewTests()
     {
         PlayerLoop.Reset();
+        pv = Pager(4, out sr);
+        pv.OnPageChanged = pages.Add;
+    }
+
+    // A started pager, 720 wide, over n pages.
+    static PageView Pager(int n, out ScrollRect sr)
+    {
         var go = new GameObject("pv", typeof(RectTransform));
         ((RectTransform)go.transform).sizeDelta = new Vector2(720, 400);
         var content = (RectTransform)new GameObject("content", typeof(RectTransform)).transform;
         content.SetParent(go.transform);
-        content.sizeDelta = new Vector2(720 * 4, 400);
-        for (int i = 0; i < 4; i++) new GameObject("p" + i, typeof(RectTransform)).transform.SetParent(content);
+        content.sizeDelta = new Vector2(720 * n, 400);
+        for (int i = 0; i < n; i++) new GameObject("p" + i, typeof(RectTransform)).transform.SetParent(content);
         sr = go.AddComponent<ScrollRect>();
         sr.content = content;
         sr.vertical = false;
         sr.horizontalNormalizedPosition = 0;
-        pv = go.AddComponent<PageView>();
+        var pv = go.AddComponent<PageView>();
         pv.content = content;
-        pv.OnPageChanged = pages.Add;
         PlayerLoop.Run(0.02f);
+        return pv;
     }
 
     void Drag(float dx, float seconds = 0.1f)
@@ -68,5 +75,16 @@ public class PageViewTests
         for (int i = 0; i < 40; i++) PlayerLoop.Run(0.02f);
         Assert.Equal(new[] { 1 }, pages);
         Assert.Equal(1 / 3f, sr.horizontalNormalizedPosition, 4);
+    }
+
+    [Fact]
+    public void ASinglePageStaysInPlace()
+    {
+        ScrollRect one;
+        PageView view = Pager(1, out one);
+        var e = new PointerEventData(null);
+        view.OnBeginDrag(e); view.OnEndDrag(e);
+        PlayerLoop.Run(0.02f);
+        Assert.Equal(0f, one.content.localPosition.x);
     }
 }
