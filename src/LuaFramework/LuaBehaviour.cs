@@ -538,7 +538,7 @@ namespace LuaFramework {
 
             LuaFunction func = null;
             if (buttons.TryGetValue(go.name, out func)) {
-                func = null;
+                func.Dispose();
                 buttons.Remove(go.name);
             }
         }
