@@ -563,6 +563,9 @@ namespace LuaFramework {
             // can still use them.
             Util.CallMethod(luaScriptName, "OnDestroy");//调用被管理脚本中的OnDestroy方法.
             ClearClick();
+            ClearValueChange();
+            foreach(var de in poinsterDowns) de.Value.Dispose();
+            foreach(var de in poinsterUps) de.Value.Dispose();
             Debug.Log("~" + name + " was destroy!");
         }
         private List<LuaFunction> scrollrects = new List<LuaFunction>();
