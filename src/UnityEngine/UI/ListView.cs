@@ -107,6 +107,7 @@ namespace UnityEngine.UI
                 UpdateContentSize();
                 isViewDirty = true;
             }
+            else contentSize = 0f;
             if (onReloadDatas != null) onReloadDatas();
         }
 
