@@ -116,9 +116,9 @@ namespace UnityEngine.UI
             if (datas == null) return;
             if (!isAwaken) shouldUpdateContentSize = true;
             // The view is not marked dirty here; the new row appears on the next scroll or resize.
-            contentSize += fixedItemSize + itemSpacing;
             data.dataIndex = datas.Count;
             datas.Add(data);
+            UpdateContentSize();
         }
 
         /// <summary>
