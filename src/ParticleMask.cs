@@ -10,6 +10,7 @@ public class ParticleMask : MonoBehaviour
     public RectMask2D mask;
     public Material mt;
     public ScrollRect scrollRect;
+    private UnityAction<Vector2> onScroll;
 
     // Use this for initialization
     void Start()
@@ -18,14 +19,22 @@ public class ParticleMask : MonoBehaviour
         // must read _ClipRect and _UseClipRect.
         mt = GetComponent<ParticleSystem>().GetComponent<Renderer>().material;
         //注册滑动监听
-        scrollRect.onValueChanged.AddListener((Vector2 e) =>
+        onScroll = (Vector2 e) =>
         {
             setClip();
-        });
+        };
+        scrollRect.onValueChanged.AddListener(onScroll);
         // Sets the clip once at start as well as on every scroll change.
         setClip();
 
     }
+
+    void OnDestroy()
+    {
+        // The scroll view may outlive this object, so the listener goes with it.
+        scrollRect.onValueChanged.RemoveListener(onScroll);
+    }
+
     /// <summary>
     /// 设置剪切的方法
     /// </summary>
