@@ -213,8 +213,7 @@ namespace LuaFramework {
                 {
                     scroll.OnEndDrag(data);
                 }
-                if(null == endDragFunc) return;
-                endDragFunc.Call(obj, data);
+                if(null != endDragFunc) endDragFunc.Call(obj, data);
                 //拖拽结束的时候设置canvas阻挡射线
                 if (this.GetComponent<CanvasGroup>())
                 {
@@ -539,7 +538,7 @@ namespace LuaFramework {
 
             LuaFunction func = null;
             if (buttons.TryGetValue(go.name, out func)) {
-                func = null;
+                func.Dispose();
                 buttons.Remove(go.name);
             }
         }
@@ -564,6 +563,9 @@ namespace LuaFramework {
             // can still use them.
             Util.CallMethod(luaScriptName, "OnDestroy");//调用被管理脚本中的OnDestroy方法.
             ClearClick();
+            ClearValueChange();
+            foreach(var de in poinsterDowns) de.Value.Dispose();
+            foreach(var de in poinsterUps) de.Value.Dispose();
             Debug.Log("~" + name + " was destroy!");
         }
         private List<LuaFunction> scrollrects = new List<LuaFunction>();

@@ -88,6 +88,17 @@ public class ListViewTests
     }
 
     [Fact]
+    public void RemovingAShownRowMovesTheLaterRowsUp()
+    {
+        var lv = Make<ListView>(10);
+        Frames(5);
+        lv.RemoveData(1);
+        Frames(5);
+        Assert.Equal(new[] { 0, 1, 2 }, Indices(lv));
+        Assert.Equal(new[] { 100f, -10f, -120f }, Ys(lv));
+    }
+
+    [Fact]
     public void ScrollToClampsToTheContent()
     {
         var lv = Make<ListView>(10);
@@ -158,5 +169,17 @@ public class ListViewTests
         Frames(8);
         Assert.Equal(new[] { 0, 1, 2, 3 }, Indices(lv));
         Assert.Equal(new[] { 130f, 60f, -50f, -200f }, Ys(lv));
+    }
+
+    [Fact]
+    public void DListViewRemovingARowMovesTheLaterRowsUp()
+    {
+        var lv = Make<DListView>(10);
+        Frames(8);
+        lv.RemoveData(1);
+        Frames(8);
+        Assert.Equal(-220f, lv.scrollOffset);
+        Assert.Equal(new[] { 2, 3, 4 }, Indices(lv));
+        Assert.Equal(new[] { 100f, -10f, -120f }, Ys(lv));
     }
 }

@@ -107,6 +107,7 @@ namespace UnityEngine.UI
                 UpdateContentSize();
                 isViewDirty = true;
             }
+            else contentSize = 0f;
             if (onReloadDatas != null) onReloadDatas();
         }
 
@@ -115,9 +116,9 @@ namespace UnityEngine.UI
             if (datas == null) return;
             if (!isAwaken) shouldUpdateContentSize = true;
             // The view is not marked dirty here; the new row appears on the next scroll or resize.
-            contentSize += fixedItemSize + itemSpacing;
             data.dataIndex = datas.Count;
             datas.Add(data);
+            UpdateContentSize();
         }
 
         /// <summary>
@@ -143,8 +144,16 @@ namespace UnityEngine.UI
             }
             // item is null when the row is not shown, and RecycleItem returns on null.
             RecycleItem(datas[index].item as ListViewItem);
+            // Later entries move up one index, and a shown row keeps its usedDatas entry under the
+            // new index; the rows are placed again on the next update.
+            for (int i = index + 1, len = datas.Count; i < len; i++)
+            {
+                datas[i].dataIndex = i - 1;
+                if (usedDatas.Remove(i)) usedDatas[i - 1] = true;
+            }
             datas.RemoveAt(index);
             contentSize -= fixedItemSize + itemSpacing;
+            isViewDirty = true;
         }
 
         public void ClearDatas()
@@ -435,8 +444,8 @@ namespace UnityEngine.UI
         {
             if (dataIndex >= 0 && dataIndex < datas.Count)
             {
-                // dataIndex is resynced on each fetch, because RemoveData shifts later entries
-                // without renumbering them.
+                // dataIndex is resynced on each fetch, because entries added straight to datas are
+                // not numbered.
                 datas[dataIndex].dataIndex = dataIndex;
                 return datas[dataIndex];
             }
