@@ -94,14 +94,17 @@ namespace LuaFramework {
             }
 
             public void SetDrag(LuaFunction func) {
+                if (dragFunc != null && dragFunc != func) dragFunc.Dispose();
                 dragFunc = func;
             }
 
             public void SetBeginDrag(LuaFunction func) {
+                if (beginDragFunc != null && beginDragFunc != func) beginDragFunc.Dispose();
                 beginDragFunc = func;
             }
 
             public void SetEndDrag(LuaFunction func) {
+                if (endDragFunc != null && endDragFunc != func) endDragFunc.Dispose();
                 endDragFunc = func;
             }
 
