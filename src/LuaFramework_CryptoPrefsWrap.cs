@@ -13,24 +13,24 @@ public class LuaFramework_CryptoPrefsWrap
 	public static void Register(LuaInterface.LuaState L)
 	{
 		L.BeginClass(typeof(LuaFramework.CryptoPrefs), typeof(object));
-		L.RegFunction("SetInt", (LuaInterface.LuaCSFunction)SetInt);
-		L.RegFunction("GetInt", (LuaInterface.LuaCSFunction)GetInt);
-		L.RegFunction("SetFloat", (LuaInterface.LuaCSFunction)SetFloat);
-		L.RegFunction("GetFloat", (LuaInterface.LuaCSFunction)GetFloat);
-		L.RegFunction("SetString", (LuaInterface.LuaCSFunction)SetString);
-		L.RegFunction("GetString", (LuaInterface.LuaCSFunction)GetString);
-		L.RegFunction("HasKey", (LuaInterface.LuaCSFunction)HasKey);
-		L.RegFunction("DeleteKey", (LuaInterface.LuaCSFunction)DeleteKey);
-		L.RegFunction("DeleteAll", (LuaInterface.LuaCSFunction)DeleteAll);
-		L.RegFunction("Save", (LuaInterface.LuaCSFunction)Save);
-		L.RegFunction("SetAppInt", (LuaInterface.LuaCSFunction)SetAppInt);
-		L.RegFunction("SetAppFloat", (LuaInterface.LuaCSFunction)SetAppFloat);
-		L.RegFunction("SetAppStr", (LuaInterface.LuaCSFunction)SetAppStr);
-		L.RegFunction("GetAppInt", (LuaInterface.LuaCSFunction)GetAppInt);
-		L.RegFunction("GetAppFloat", (LuaInterface.LuaCSFunction)GetAppFloat);
-		L.RegFunction("GetAppStr", (LuaInterface.LuaCSFunction)GetAppStr);
-		L.RegFunction("New", (LuaInterface.LuaCSFunction)_CreateLuaFramework_CryptoPrefs);
-		L.RegFunction("__tostring", (LuaInterface.LuaCSFunction)LuaInterface.ToLua.op_ToString);
+		L.RegFunction("SetInt", SetInt);
+		L.RegFunction("GetInt", GetInt);
+		L.RegFunction("SetFloat", SetFloat);
+		L.RegFunction("GetFloat", GetFloat);
+		L.RegFunction("SetString", SetString);
+		L.RegFunction("GetString", GetString);
+		L.RegFunction("HasKey", HasKey);
+		L.RegFunction("DeleteKey", DeleteKey);
+		L.RegFunction("DeleteAll", DeleteAll);
+		L.RegFunction("Save", Save);
+		L.RegFunction("SetAppInt", SetAppInt);
+		L.RegFunction("SetAppFloat", SetAppFloat);
+		L.RegFunction("SetAppStr", SetAppStr);
+		L.RegFunction("GetAppInt", GetAppInt);
+		L.RegFunction("GetAppFloat", GetAppFloat);
+		L.RegFunction("GetAppStr", GetAppStr);
+		L.RegFunction("New", _CreateLuaFramework_CryptoPrefs);
+		L.RegFunction("__tostring", LuaInterface.ToLua.op_ToString);
 		L.EndClass();
 	}
 

@@ -7,13 +7,13 @@ public class LuaFramework_DESEncryptWrap
 	public static void Register(LuaInterface.LuaState L)
 	{
 		L.BeginClass(typeof(LuaFramework.DESEncrypt), typeof(object));
-		L.RegFunction("encrypt", (LuaInterface.LuaCSFunction)encrypt);
-		L.RegFunction("decrypt", (LuaInterface.LuaCSFunction)decrypt);
-		L.RegFunction("New", (LuaInterface.LuaCSFunction)_CreateLuaFramework_DESEncrypt);
-		L.RegFunction("__tostring", (LuaInterface.LuaCSFunction)LuaInterface.ToLua.op_ToString);
+		L.RegFunction("encrypt", encrypt);
+		L.RegFunction("decrypt", decrypt);
+		L.RegFunction("New", _CreateLuaFramework_DESEncrypt);
+		L.RegFunction("__tostring", LuaInterface.ToLua.op_ToString);
 		// KEY is exposed as a read-write field, so Lua can replace the static value that every
 		// later reader of DESEncrypt.KEY sees.
-		L.RegVar("KEY", (LuaInterface.LuaCSFunction)get_KEY, (LuaInterface.LuaCSFunction)set_KEY);
+		L.RegVar("KEY", get_KEY, set_KEY);
 		L.EndClass();
 	}
 

@@ -5,17 +5,17 @@ public class LuaFramework_GameManagerWrap
 		// With Manager registered as the base, Lua looks up members not listed here on the base
 		// type.
 		L.BeginClass(typeof(LuaFramework.GameManager), typeof(LuaFramework.Manager));
-		L.RegFunction("ExtractFile", (LuaInterface.LuaCSFunction)ExtractFile);
-		L.RegFunction("RequestStopServerState", (LuaInterface.LuaCSFunction)RequestStopServerState);
-		L.RegFunction("RequestUpdateUrl", (LuaInterface.LuaCSFunction)RequestUpdateUrl);
-		L.RegFunction("LoadAndDecode", (LuaInterface.LuaCSFunction)LoadAndDecode);
-		L.RegFunction("LoadFromFile", (LuaInterface.LuaCSFunction)LoadFromFile);
-		L.RegFunction("GetBuffKeyLen", (LuaInterface.LuaCSFunction)GetBuffKeyLen);
-		L.RegFunction("OnInitialize", (LuaInterface.LuaCSFunction)OnInitialize);
-		L.RegFunction("QuitGame", (LuaInterface.LuaCSFunction)QuitGame);
-		L.RegFunction("__eq", (LuaInterface.LuaCSFunction)op_Equality);
-		L.RegFunction("__tostring", (LuaInterface.LuaCSFunction)LuaInterface.ToLua.op_ToString);
-		L.RegVar("isUpdateModulChange", (LuaInterface.LuaCSFunction)get_isUpdateModulChange, (LuaInterface.LuaCSFunction)set_isUpdateModulChange);
+		L.RegFunction("ExtractFile", ExtractFile);
+		L.RegFunction("RequestStopServerState", RequestStopServerState);
+		L.RegFunction("RequestUpdateUrl", RequestUpdateUrl);
+		L.RegFunction("LoadAndDecode", LoadAndDecode);
+		L.RegFunction("LoadFromFile", LoadFromFile);
+		L.RegFunction("GetBuffKeyLen", GetBuffKeyLen);
+		L.RegFunction("OnInitialize", OnInitialize);
+		L.RegFunction("QuitGame", QuitGame);
+		L.RegFunction("__eq", op_Equality);
+		L.RegFunction("__tostring", LuaInterface.ToLua.op_ToString);
+		L.RegVar("isUpdateModulChange", get_isUpdateModulChange, set_isUpdateModulChange);
 		L.EndClass();
 	}
 

@@ -12,51 +12,51 @@ public class System_Collections_Generic_List_System_TypeWrap {
 		// The registered base is object, so Lua sees no List or IList members beyond the ones
 		// registered here.
 		L.BeginClass(typeof(System.Collections.Generic.List<System.Type>), typeof(object), "List_System_Type");
-		L.RegFunction("Add", (LuaInterface.LuaCSFunction)Add);
-		L.RegFunction("AddRange", (LuaInterface.LuaCSFunction)AddRange);
-		L.RegFunction("AsReadOnly", (LuaInterface.LuaCSFunction)AsReadOnly);
-		L.RegFunction("BinarySearch", (LuaInterface.LuaCSFunction)BinarySearch);
-		L.RegFunction("Clear", (LuaInterface.LuaCSFunction)Clear);
-		L.RegFunction("Contains", (LuaInterface.LuaCSFunction)Contains);
-		L.RegFunction("CopyTo", (LuaInterface.LuaCSFunction)CopyTo);
-		L.RegFunction("Exists", (LuaInterface.LuaCSFunction)Exists);
-		L.RegFunction("Find", (LuaInterface.LuaCSFunction)Find);
-		L.RegFunction("FindAll", (LuaInterface.LuaCSFunction)FindAll);
-		L.RegFunction("FindIndex", (LuaInterface.LuaCSFunction)FindIndex);
-		L.RegFunction("FindLast", (LuaInterface.LuaCSFunction)FindLast);
-		L.RegFunction("FindLastIndex", (LuaInterface.LuaCSFunction)FindLastIndex);
-		L.RegFunction("ForEach", (LuaInterface.LuaCSFunction)ForEach);
-		L.RegFunction("GetEnumerator", (LuaInterface.LuaCSFunction)GetEnumerator);
-		L.RegFunction("GetRange", (LuaInterface.LuaCSFunction)GetRange);
-		L.RegFunction("IndexOf", (LuaInterface.LuaCSFunction)IndexOf);
-		L.RegFunction("Insert", (LuaInterface.LuaCSFunction)Insert);
-		L.RegFunction("InsertRange", (LuaInterface.LuaCSFunction)InsertRange);
-		L.RegFunction("LastIndexOf", (LuaInterface.LuaCSFunction)LastIndexOf);
-		L.RegFunction("Remove", (LuaInterface.LuaCSFunction)Remove);
-		L.RegFunction("RemoveAll", (LuaInterface.LuaCSFunction)RemoveAll);
-		L.RegFunction("RemoveAt", (LuaInterface.LuaCSFunction)RemoveAt);
-		L.RegFunction("RemoveRange", (LuaInterface.LuaCSFunction)RemoveRange);
-		L.RegFunction("Reverse", (LuaInterface.LuaCSFunction)Reverse);
-		L.RegFunction("Sort", (LuaInterface.LuaCSFunction)Sort);
-		L.RegFunction("ToArray", (LuaInterface.LuaCSFunction)ToArray);
-		L.RegFunction("TrimExcess", (LuaInterface.LuaCSFunction)TrimExcess);
-		L.RegFunction("TrueForAll", (LuaInterface.LuaCSFunction)TrueForAll);
+		L.RegFunction("Add", Add);
+		L.RegFunction("AddRange", AddRange);
+		L.RegFunction("AsReadOnly", AsReadOnly);
+		L.RegFunction("BinarySearch", BinarySearch);
+		L.RegFunction("Clear", Clear);
+		L.RegFunction("Contains", Contains);
+		L.RegFunction("CopyTo", CopyTo);
+		L.RegFunction("Exists", Exists);
+		L.RegFunction("Find", Find);
+		L.RegFunction("FindAll", FindAll);
+		L.RegFunction("FindIndex", FindIndex);
+		L.RegFunction("FindLast", FindLast);
+		L.RegFunction("FindLastIndex", FindLastIndex);
+		L.RegFunction("ForEach", ForEach);
+		L.RegFunction("GetEnumerator", GetEnumerator);
+		L.RegFunction("GetRange", GetRange);
+		L.RegFunction("IndexOf", IndexOf);
+		L.RegFunction("Insert", Insert);
+		L.RegFunction("InsertRange", InsertRange);
+		L.RegFunction("LastIndexOf", LastIndexOf);
+		L.RegFunction("Remove", Remove);
+		L.RegFunction("RemoveAll", RemoveAll);
+		L.RegFunction("RemoveAt", RemoveAt);
+		L.RegFunction("RemoveRange", RemoveRange);
+		L.RegFunction("Reverse", Reverse);
+		L.RegFunction("Sort", Sort);
+		L.RegFunction("ToArray", ToArray);
+		L.RegFunction("TrimExcess", TrimExcess);
+		L.RegFunction("TrueForAll", TrueForAll);
 		// .geti and .seti are registered alongside get_Item and set_Item, so integer indexing from
 		// Lua goes to the same handlers. Indices are zero-based as in .NET. In a list of 3, index
 		// 3 is out of range rather than the last element, and reading or writing it becomes a
 		// script error.
-		L.RegFunction(".geti", (LuaInterface.LuaCSFunction)get_Item);
-		L.RegFunction("get_Item", (LuaInterface.LuaCSFunction)get_Item);
-		L.RegFunction(".seti", (LuaInterface.LuaCSFunction)set_Item);
-		L.RegFunction("set_Item", (LuaInterface.LuaCSFunction)set_Item);
-		L.RegFunction("New", (LuaInterface.LuaCSFunction)_CreateSystem_Collections_Generic_List_System_Type);
+		L.RegFunction(".geti", get_Item);
+		L.RegFunction("get_Item", get_Item);
+		L.RegFunction(".seti", set_Item);
+		L.RegFunction("set_Item", set_Item);
+		L.RegFunction("New", _CreateSystem_Collections_Generic_List_System_Type);
 		// "this" is a read-only property. Reading it returns a proxy whose index get and set go to
 		// _get_this and _set_this.
-		L.RegVar("this", (LuaInterface.LuaCSFunction)_this, null);
-		L.RegFunction("__tostring", (LuaInterface.LuaCSFunction)LuaInterface.ToLua.op_ToString);
+		L.RegVar("this", _this, null);
+		L.RegFunction("__tostring", LuaInterface.ToLua.op_ToString);
 		// Count has no setter, so assigning it from Lua fails.
-		L.RegVar("Capacity", (LuaInterface.LuaCSFunction)get_Capacity, (LuaInterface.LuaCSFunction)set_Capacity);
-		L.RegVar("Count", (LuaInterface.LuaCSFunction)get_Count, null);
+		L.RegVar("Capacity", get_Capacity, set_Capacity);
+		L.RegVar("Count", get_Count, null);
 		L.EndClass();
 	}
 
