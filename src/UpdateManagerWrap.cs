@@ -31,9 +31,7 @@ public class UpdateManagerWrap
 		L.RegVar("description", get_description, set_description);
 		L.RegVar("updateSize", get_updateSize, set_updateSize);
 		L.RegVar("decompressPercent", get_decompressPercent, set_decompressPercent);
-		// Lua sees the literal 20 fixed at registration time; it does not read a C# value at run
-		// time, so any change on the C# side must be mirrored here.
-		L.RegConstant("FlushSize", 20d);
+		L.RegConstant("FlushSize", UpdateManager.FlushSize);
 		L.RegVar("_instance", get__instance, set__instance);
 		// A null setter makes Instance read-only from Lua; the shared manager can be replaced from
 		// scripts only through _instance.
