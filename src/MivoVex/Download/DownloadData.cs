@@ -114,17 +114,17 @@ namespace MivoVex.Download
             }
             int length = m_startPos.Length;
             bool check = true;
-            int i = 0;
-            for (int offset = 0; offset < length; offset++)
+            int offset = 0;
+            for (int i = 0; i < length; i++)
             {
-                int bytes = (int) (m_endPos[offset] - m_startPos[offset]) + 1;
-                check &= FileCheck.CheckByMD5(buff, i, bytes, m_md5[offset]);
+                int bytes = (int) (m_endPos[i] - m_startPos[i]) + 1;
+                check &= FileCheck.CheckByMD5(buff, offset, bytes, m_md5[i]);
                 if (!check)
                 {
                     return false;
                 }
 
-                i += bytes;
+                offset += bytes;
             }
 
             return check;
