@@ -232,7 +232,7 @@ namespace UnityEngine.UI
                 cacheItemsLeft = 0;
                 cacheItemsRight = 0;
             }
-            int lastTimeUnityOriginChildsIndex = 0;
+            int farthestLeftIndex = 0;
             for (int i = 0, len = usedItems.Count; i < len; i++)
             {
                 ListViewItem item = usedItems[i];
@@ -252,8 +252,8 @@ namespace UnityEngine.UI
                     {
                         if (cacheItemsLeft >= poolThreshold)
                         {
-                            RecycleItem(usedItems[lastTimeUnityOriginChildsIndex]);
-                            lastTimeUnityOriginChildsIndex++;
+                            RecycleItem(usedItems[farthestLeftIndex]);
+                            farthestLeftIndex++;
                             cacheItemsLeft--;
                             item.rectTransform.anchoredPosition = FAR_POSITION;
                         }
