@@ -437,15 +437,15 @@ namespace LuaFramework {
         }
         #endregion
 
-        private Dictionary<GameObject, LuaFunction> poinsterDowns = new Dictionary<GameObject, LuaFunction>();
-        private Dictionary<GameObject, LuaFunction> poinsterUps = new Dictionary<GameObject, LuaFunction>();
+        private Dictionary<GameObject, LuaFunction> pointerDowns = new Dictionary<GameObject, LuaFunction>();
+        private Dictionary<GameObject, LuaFunction> pointerUps = new Dictionary<GameObject, LuaFunction>();
 
         public void AddPointerDown(GameObject go, LuaFunction luafunc) {
             if(go == null || luafunc == null) return;
             // Only the first function registered for an object is kept; later calls for the same
             // object are ignored.
-            if(!poinsterDowns.ContainsKey(go)) {
-                poinsterDowns.Add(go, luafunc);
+            if(!pointerDowns.ContainsKey(go)) {
+                pointerDowns.Add(go, luafunc);
                 EventTriggerListener.Get(go).onDown = delegate (GameObject obj) {
                     luafunc.Call(obj);
                 };
@@ -453,8 +453,8 @@ namespace LuaFramework {
         }
         public void AddPointerUp(GameObject go, LuaFunction luafunc) {
             if(go == null || luafunc == null) return;
-            if(!poinsterUps.ContainsKey(go)) {
-                poinsterUps.Add(go, luafunc);
+            if(!pointerUps.ContainsKey(go)) {
+                pointerUps.Add(go, luafunc);
                 EventTriggerListener.Get(go).onUp = delegate (GameObject obj) {
                     luafunc.Call(obj);
                 };
@@ -567,8 +567,8 @@ namespace LuaFramework {
             Util.CallMethod(luaScriptName, "OnDestroy");//调用被管理脚本中的OnDestroy方法.
             ClearClick();
             ClearValueChange();
-            foreach(var de in poinsterDowns) de.Value.Dispose();
-            foreach(var de in poinsterUps) de.Value.Dispose();
+            foreach(var de in pointerDowns) de.Value.Dispose();
+            foreach(var de in pointerUps) de.Value.Dispose();
             Debug.Log("~" + name + " was destroy!");
         }
         private List<LuaFunction> scrollrects = new List<LuaFunction>();
