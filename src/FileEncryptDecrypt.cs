@@ -8,10 +8,10 @@ public class FileEncryptDecrypt
     /// <summary>
     /// 对文件加密
     /// </summary>
-    /// <param name="sInputFilename">要加密的内容</param>
+    /// <param name="sInputText">要加密的内容</param>
     /// <param name="sOutputFilename">输出加密后的文件路径</param>
     /// <param name="sKey">密钥</param>
-    private static void EncryptFile(string sInputFilename, string sOutputFilename, string sKey)
+    private static void EncryptFile(string sInputText, string sOutputFilename, string sKey)
     {
 		FileStream fsOutput = new FileStream(sOutputFilename, FileMode.Create, FileAccess.Write);
 		//DES算法
@@ -21,7 +21,7 @@ public class FileEncryptDecrypt
 		//加密数据转换
         ICryptoTransform desEncrypt = desCP.CreateEncryptor();
 		CryptoStream cryStream = new CryptoStream(fsOutput, desEncrypt, CryptoStreamMode.Write);
-		byte[] bytearrayinput =Encoding.Default.GetBytes(sInputFilename);
+		byte[] bytearrayinput =Encoding.Default.GetBytes(sInputText);
         cryStream.Write(bytearrayinput, 0, bytearrayinput.Length);
         cryStream.Close();
         fsOutput.Close();
@@ -49,11 +49,11 @@ public class FileEncryptDecrypt
 		return text;
 	}
 
-	public static void Encrypt (string filename,string soce,string key)
+	public static void Encrypt (string filename,string text,string key)
 	{
 		try
 		{
-			EncryptFile(soce,filename, key);
+			EncryptFile(text,filename, key);
 		}
 		catch
 		{
