@@ -135,9 +135,9 @@ namespace LuaFramework
         }
 
 
-        public void setFunc(LuaInterface.LuaFunction fuc)
+        public void setFunc(LuaInterface.LuaFunction func)
         {
-            this.func = fuc;
+            this.func = func;
         }
     }
 }
