@@ -272,10 +272,10 @@ public class UpdateManager
 
         foreach (var pair in localEntities)
         {
-            int isInMoudle = pair.Value.module & module;
+            int isInModule = pair.Value.module & module;
             // Local entries survive only if they share no bit with this module; module 0 entries
             // are always taken from the remote list instead.
-            if (isInMoudle == 0 && pair.Value.module != 0)
+            if (isInModule == 0 && pair.Value.module != 0)
             {
                 newlist.Add(pair.Value);
                 newHash.Add(pair.Value.fileName, pair.Value);
@@ -285,10 +285,10 @@ public class UpdateManager
         List<string> removeFiles = new List<string>();
         foreach (var pair in remoteEntities)
         {
-            int isInMoudle = pair.Value.module & module;    
+            int isInModule = pair.Value.module & module;    
             // Remote entries for this module, or with module 0, replace any local entry of the
             // same name.
-            if (isInMoudle != 0 || pair.Value.module == 0)
+            if (isInModule != 0 || pair.Value.module == 0)
             {
                 removeFiles.Add(pair.Key);
                 FileEntity file = null;
