@@ -128,7 +128,7 @@ public class DownloadTask
     private bool subTaskFinish;
     private bool isStartSubTask;
     private HTTPRequest request;
-    private bool pathExsit;
+    private bool pathExists;
     private bool abort;
     private ArrayList subTasks = ArrayList.Synchronized(new ArrayList());
     private object lockObject = new object();
@@ -246,26 +246,26 @@ public class DownloadTask
 
     private void ProcessWrite(object state)
     {
-        float writeFailedTimes = 0f;
+        int writeFailedTimes = 0;
         while (!abort)
         {
             if (queue.Count > 0)
             {
                 try
                 {
-                    if (!pathExsit)
+                    if (!pathExists)
                     {
                         string dir = Path.GetDirectoryName(path);
                         if (!Directory.Exists(dir))
                         {
-                            pathExsit = Directory.CreateDirectory(dir).Exists;
+                            pathExists = Directory.CreateDirectory(dir).Exists;
                         }
                     }
                     using (FileStream fs = new FileStream(path, FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.None))
                     {
-                        if (!fs.CanWrite || !fs.CanSeek || !fs.CanSeek)
+                        if (!fs.CanWrite || !fs.CanSeek)
                         {
-                            Debug.LogError("CanWrite=" + fs.CanWrite + ",CanSeek=" + fs.CanSeek + ",CanSeek=" + fs.CanSeek);
+                            Debug.LogError("CanWrite=" + fs.CanWrite + ",CanSeek=" + fs.CanSeek);
                             continue;
                         }
                         WriteData data = (WriteData)queue.Peek();
