@@ -71,7 +71,7 @@ namespace Version
                 else
                 {
                     LOG.Error("接服务器失败，请检查网络" + AppConst.UpdateUrl);
-                    OnTaskCompelete(false, false);
+                    OnTaskComplete(false, false);
                 }
                 req.Abort();
                 req.Dispose();
@@ -87,17 +87,17 @@ namespace Version
             www.Send();
         }
 
-        private void OnTaskCompelete(bool isHotres, bool isSucces)
+        private void OnTaskComplete(bool isHotres, bool isSuccess)
         {
             LoadingStage.CloseProgress();
             if (OnComplete != null)
             {
-                OnComplete(isHotres, isSucces);
+                OnComplete(isHotres, isSuccess);
             }
 
             if (OnCompleteCB != null)
             {
-                OnCompleteCB.Call(isHotres, isSucces);
+                OnCompleteCB.Call(isHotres, isSuccess);
             }
         }
 
@@ -166,7 +166,7 @@ namespace Version
                 int forceInt;
                 if (data.ContainsKey("force_update") && int.TryParse(data["force_update"].ToString(), out forceInt))
                 {
-                    forceUpdate = (forceInt == 0 ? false : true);
+                    forceUpdate = forceInt != 0;
                 }
                 string captionName = forceUpdate ? "取消" : "跳过";
                 long size = long.Parse(data["size"].ToString());
@@ -198,7 +198,7 @@ namespace Version
                     else
                     {
                         LoadingStage.CloseProgress();
-                        OnTaskCompelete(false, true);
+                        OnTaskComplete(false, true);
                     }
                 }, !install);
             }
@@ -214,7 +214,7 @@ namespace Version
                 {
                     LOG.Error("get version num = {0}", www.error);
                     LoadingStage.CloseProgress();
-                    OnTaskCompelete(false, false);
+                    OnTaskComplete(false, false);
                     return;
                 }
 
@@ -225,14 +225,14 @@ namespace Version
                 {
                     if (error != null)
                     {
-                        OnTaskCompelete(false, false);
+                        OnTaskComplete(false, false);
                         return;
                     }
                     LOG.Log("task.totalSize {0}", task.totalSize);
                     if (task.totalSize <= 0 && !task.hasUpdate)
                     {
                         LoadingStage.CloseProgress();
-                        OnTaskCompelete(false, true);
+                        OnTaskComplete(false, true);
                         return;
                     }
                     if (OnStartHotres != null)
@@ -269,14 +269,12 @@ namespace Version
             List<FileEntity> updateFiles = filesTask.updateFiles;
             if (updateFiles.Count > 0)
             {
-                bool isSuccess = false;
                 MivoVex.Downloader.MaxMergeCount = 512 * 1024;
                 global::Download.HotResDownloader downloader = global::Download.HotResDownloader.Get();
                 downloader.SetDownloadFiles(updateFiles, UpdateManager.Instance.hotresUpdateUrl, Util.DataZipPath);
-                downloader.StartWithCB((isSccess) =>
+                downloader.StartWithCB((isSuccess) =>
                 {
-                    isSuccess = downloader.IsSuccess;
-                    if (!isSuccess)
+                    if (!downloader.IsSuccess)
                     {
                         Abonormal.Show("网络不稳定，下载数据包失败，请重试？", () =>
                         {
@@ -341,17 +339,17 @@ namespace Version
                 UpdateManager.Instance.Complete(0);
                 LoadingStage.CloseProgress();
                 Util.GameDot(2);
-                OnTaskCompelete(true, true);
+                OnTaskComplete(true, true);
             }
         }
 
         public static void DownloadApk(string apkurl)
         {
             LoadingStage.DisplayLoading();
-            string savaPath = Application.persistentDataPath + AppConst.ApkName;
-            if (Util.IsFileExist(savaPath))
+            string savePath = Application.persistentDataPath + AppConst.ApkName;
+            if (Util.IsFileExist(savePath))
             {
-                File.Delete(savaPath);
+                File.Delete(savePath);
             }
 
             BestHTTP.HTTPRequest www = new BestHTTP.HTTPRequest(new System.Uri(apkurl), (BestHTTP.HTTPRequest req, BestHTTP.HTTPResponse resp) =>
@@ -361,7 +359,7 @@ namespace Version
                     case BestHTTP.HTTPRequestStates.Processing:
                     case BestHTTP.HTTPRequestStates.Finished:
                         List<byte[]> array = resp.GetStreamedFragments();
-                        using (FileStream fs = new FileStream(savaPath, FileMode.Append))
+                        using (FileStream fs = new FileStream(savePath, FileMode.Append))
                         {
                             if (array != null)
                             {
@@ -387,14 +385,13 @@ namespace Version
                 if (resp != null && resp.IsStreamingFinished)
                 {
                     LoadingStage.UpdateInstall();
-                    NativeBridge.Instance.InstallAPK(savaPath);
+                    NativeBridge.Instance.InstallAPK(savePath);
                 }
             });
             www.OnProgress = (req, downloaded, length) =>
             {
-                float progress = (float)downloaded / (float)length;
+                float progress = (float)downloaded / length;
                 progress = Mathf.Clamp01(progress);
-                int percent = (int)(progress * 100f);
 
                 string steps = string.Format("{0}M/{1}M", Util.ToByteUnitFormat(downloaded), Util.ToByteUnitFormat(length));
                 LoadingStage.UpdateProgress(progress, steps);
