@@ -27,8 +27,7 @@ public class Gradient : BaseMeshEffect
         var list = new List<UIVertex> ();  
         vh.GetUIVertexStream(list);  
   
-        int tempVertexCount = list.Count;  
-        ApplyGradient(list, 0, tempVertexCount); 
+        ApplyGradient(list, 0, list.Count); 
         vh.Clear();  
         vh.AddUIVertexTriangleStream(list); 
     }  
