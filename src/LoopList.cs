@@ -157,7 +157,7 @@ public class LoopList : MonoBehaviour
                 {
                     // count only counts active children, so inactive ones leave no gap in the
                     // layout.
-                    v3 = (float)count * tempV3;
+                    v3 = count * tempV3;
                 }
 
                 if (isResetPos)
@@ -180,9 +180,6 @@ public class LoopList : MonoBehaviour
     /// </summary>
     public void ResetStataus()
     {
-        for (int i = 0; i < count; i++)
-        {
-        }
         StopAllCoroutines();
 
         bcheck = false;
